@@ -1,0 +1,29 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class talkChunghwa : SimpleDialogueEventEditor {
+
+    Chungwha chungwha;
+
+    void Start() {
+
+        setEventId(95);
+        chungwha = GetComponent<Chungwha>();
+    }
+
+    private void OnMouseDown() {
+
+        if (!checkStartCondition())
+            return;
+
+        StartCoroutine(startEvent());
+    }
+
+    public override IEnumerator eventCoroutine() {
+
+        chungwha.Talk();
+        yield return StartCoroutine(base.eventCoroutine());
+        chungwha.ChungwhaIdle();
+    }
+}

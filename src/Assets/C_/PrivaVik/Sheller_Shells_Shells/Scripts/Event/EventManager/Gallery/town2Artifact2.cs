@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class town2Artifact2 : SimpleDialogueEventEditor {
+
+    void Start() {
+
+        setEventId(76);
+    }
+
+    private void OnMouseDown() {
+
+        if (!checkStartCondition())
+            return;
+
+        StartCoroutine(startEvent());
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class moveStageForest10 : moveStage{
+
+    public moveStageForest10() { }
+
+    public void Start() {
+
+        loadManagers();
+    }
+
+    public override void OnMouseDown() {
+
+        if (blockMoveStage.forest10_block)
+            return;
+
+        goToNextStage();
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class moveStageForest3R : moveStage{
+
+    public moveStageForest3R() { }
+
+    public void Start() {
+
+        loadManagers();
+    }
+
+    public override void OnMouseDown() {
+
+        if (blockMoveStage.forest3_blockR)
+            return;
+
+        goToNextStage();
+    }
+}

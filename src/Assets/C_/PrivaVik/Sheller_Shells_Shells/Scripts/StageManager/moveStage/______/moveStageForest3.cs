@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class moveStageForest3L : moveStage{
+
+    public moveStageForest3L() { }
+
+    public void Start() {
+
+        loadManagers();
+    }
+
+    public override void OnMouseDown() {
+
+        if (blockMoveStage.forest3_blockL)
+            return;
+
+        goToNextStage();
+    }
+}

@@ -1,0 +1,27 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class talkCheonChu : SimpleDialogueEventEditor
+{
+    Cheonchu cheonchu;
+    void Start()
+    {
+        setEventId(143);
+
+        cheonchu = GetComponent<Cheonchu>();
+    }
+
+    void OnMouseDown()
+    {
+        if (!checkStartCondition())
+            return;
+        StartCoroutine(startEvent());
+    }
+    public override IEnumerator eventCoroutine()
+    {
+        cheonchu.Talk();
+        yield return StartCoroutine(base.eventCoroutine());
+        cheonchu.Idle();
+    }
+}

@@ -1,0 +1,86 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class crossRiverR2LEvent : EventEditor
+{
+    Duck duck;
+    enum choiceCrossRiver { yes, no, none };
+    choiceCrossRiver choice = choiceCrossRiver.none;
+    AudioSource crossRiverSE;
+
+    void Start()
+    {
+        setEventId(19);
+
+        duck = GetComponent<Duck>();
+        crossRiverSE = GetComponent<AudioSource>();
+    }
+
+    void OnMouseDown()
+    {
+        if (!checkStartCondition())
+            return;
+        StartCoroutine(startEvent());
+        choice = choiceCrossRiver.none;
+    }
+
+    public void HandleChoice(int pos)
+    {
+        if (pos == 0)
+            choice = choiceCrossRiver.yes;
+        else if (pos == 1)
+            choice = choiceCrossRiver.no;
+        else
+            choice = choiceCrossRiver.none;
+    }
+    public override IEnumerator eventCoroutine()
+    {
+        loadFadeScreen();
+        hoyeonController.Stand();
+        duck.Talk();
+        yield return startDialogue(0);
+        duck.Stand();
+
+        loadChoiceUI();
+        ChoiceUI.choiceHandler += HandleChoice;
+        yield return StartCoroutine(WaitForChoiceCoroutine());
+
+        if (choice == choiceCrossRiver.no)
+        {
+            hoyeonController.Idle();
+            duck.Idle();
+            yield break;
+        }
+
+        fadeScreen.fadeOut(2.0f);
+        effectManager.playSE(crossRiverSE);
+        yield return new WaitForSeconds(0.6f);
+
+        duck.crossRiverR2L();
+        hoyeonController.crossRiverLeft();
+        choice = choiceCrossRiver.none;
+        yield return new WaitForSeconds(1.6f);
+
+        fadeScreen.fadeIn();
+        yield return new WaitForSeconds(1.0f);
+
+        blockMoveStage.forest3_blockL = false;
+        blockMoveStage.forest3_blockR = true;
+
+        setResultCondition();
+        hoyeonController.Idle();
+        duck.Idle();
+    }
+
+    IEnumerator WaitForChoiceCoroutine()
+    {
+        while (true)
+        {
+            yield return new WaitForSeconds(0.3f);
+
+            if (choice != choiceCrossRiver.none)
+                yield break;
+        }
+    }
+}

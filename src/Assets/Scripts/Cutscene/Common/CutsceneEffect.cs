@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class CutsceneEffect : MonoBehaviour
+{
+    public float    cutsceneTerm;
+    void Start()
+    {
+        Destroy(gameObject, cutsceneTerm);
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Snakes : MonoBehaviour
+{
+    
+
+    void Start()
+    {
+        Destroy(gameObject, 4.2f);
+    }
+
+}

@@ -1,0 +1,30 @@
+using System.Collections;
+using UnityEngine;
+
+public class talkSockEvent : SimpleDialogueEventEditor
+{
+    private Sock sock;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        setEventId(41);
+        sock = GetComponent<Sock>();
+    }
+
+    void OnMouseDown()
+    {
+        if (!checkStartCondition())
+        {
+            return;
+        }
+        StartCoroutine(startEvent());
+    }
+
+    public override IEnumerator eventCoroutine()
+    {
+        sock.Talk();
+        yield return StartCoroutine(base.eventCoroutine());
+        sock.Idle();
+    }
+}

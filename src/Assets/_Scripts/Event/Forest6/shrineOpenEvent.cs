@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class shrineOpenEvent : EventEditor
+{
+    private void Start()
+    {
+    }
+
+    private void Update()
+    {
+    }
+}

@@ -1,0 +1,30 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class talkCrane5Forest8 : SimpleDialogueEventEditor
+{
+    private Crane_forest8 crane;
+
+    private void Start()
+    {
+        setEventId(68);
+        crane = this.GetComponent<Crane_forest8>();
+    }
+
+    void OnMouseDown()
+    {
+        if (!checkStartCondition())
+        {
+            return;
+        }
+        StartCoroutine(startEvent());
+    }
+
+    public override IEnumerator eventCoroutine()
+    {
+        crane.Talk();
+        yield return StartCoroutine(base.eventCoroutine());
+        crane.Idle();
+    }
+}

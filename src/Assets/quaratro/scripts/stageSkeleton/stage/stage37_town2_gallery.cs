@@ -1,0 +1,16 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+//남면성당
+
+public class stage37_town2_gallery : stageEditor {
+    public override IEnumerator StartStageCoroutine()
+    {
+        uiManager.setBackButton(StageName, stageName.town2_1);
+        uiManager.setBackActive(true);
+        yield return new WaitForSeconds(0.1f);
+        setBgm(9);
+
+        yield return StartCoroutine(base.StartStageCoroutine());
+    }
+}

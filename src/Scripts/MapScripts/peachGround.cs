@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class peachGround : MonoBehaviour
+{
+
+    // Start is called before the first frame update
+    private void Start()
+    {
+    }
+
+    // Update is called once per frame
+    private void Update()
+    {
+    }
+}
