@@ -7,7 +7,7 @@ public class talkCheonChu : SimpleDialogueEventEditor
     Cheonchu cheonchu;
     void Start()
     {
-        setEventId(143);
+        setEventId(145);
 
         cheonchu = GetComponent<Cheonchu>();
     }

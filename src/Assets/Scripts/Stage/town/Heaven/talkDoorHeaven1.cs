@@ -1,5 +1,4 @@
 using UnityEngine;
-using VisualNovel;
 
 public class talkDoorHeaven1 : SimpleDialogueEventEditor
 {

@@ -1,4 +1,5 @@
 using System.Collections;
+using UnityEngine;
 //충화홍보실
 
 

@@ -1,4 +1,5 @@
 using System.Collections;
+using UnityEngine;
 //홍보실 옆
 
 

@@ -1,0 +1,79 @@
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Runs the game as the example joins it: the boot scene, the scene loader, clicks and keys.
+public static class Play
+{
+    public static GameObject gm;
+
+    public static GameObject boot(int seed = 1)
+    {
+        string data = Path.Combine(Path.GetTempPath(), "hoyeon-tests", Path.GetRandomFileName());
+        System.Environment.SetEnvironmentVariable("HOYEON_DATA_PATH", data);
+        UnityEngine.Random.generator = new System.Random(seed);
+        Debug.quiet = true;
+        Scenes.onLoaded = null;
+        gm = Program.boot();
+        return gm;
+    }
+
+    // a saved game at this stage, loaded as the title's load window does, with these triggers set;
+    // build adds what the scene holds beside its stages, when it loads
+    public static GameObject startAt(sceneName scene, stageName stage, System.Action build, params string[] triggers)
+    {
+        boot();
+        if (build != null)
+            Scenes.onLoaded = s => build();
+        TriggerManager triggerManager = get<TriggerManager>();
+        triggerManager.resetTriggerData();
+        foreach (string name in triggers)
+            triggerManager.getTriggerData(name).flag = true;
+        get<UIManager>().titleUIObj.SetActive(false);
+        get<GameManager>().StartCoroutine(get<GameManager>().loadGameCoroutine(new SaveData(scene, stage, triggerManager.getTriggerList())));
+        PlayerLoop.run(6f);
+        return gm;
+    }
+
+    public static T get<T>() => gm.GetComponent<T>();
+
+    public static string state() =>
+        typeof(GameManager).GetField("gameState", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(get<GameManager>()).ToString();
+
+    public static bool trigger(string name) => get<TriggerManager>().getTriggerData(name).flag;
+
+    public static GameObject find(string name) => PlayerLoop.find(name);
+
+    public static void click(string name) => Assert.True(PlayerLoop.click(find(name)), "nothing to click: " + name);
+
+    public static string dialogue()
+    {
+        GameObject box = find("dialogue");
+        return box == null ? null : box.GetComponent<NameUI>().nameText.text + ": " + box.GetComponent<DialogueUI>().dialogueText.text;
+    }
+
+    // keys through every line of the dialogues that come, until the game is back in play
+    public static void talkThrough(float seconds = 60f)
+    {
+        for (float t = 0; t < seconds && state() != "active"; t += 0.5f)
+        {
+            PlayerLoop.run(0.5f);
+            if (find("dialogue") != null || find("image") != null)
+                PlayerLoop.pressKey();
+        }
+    }
+
+    // an object of a stage, as the scene would hold it
+    public static GameObject place(stageName stage, string name, string tag = "event")
+    {
+        GameObject obj = BootScene.child(Scenes.find(GameObject.FindGameObjectWithTag("stageObject"), stage.ToString()), name);
+        obj.tag = tag;
+        return obj;
+    }
+
+    public static GameObject player() => find("Hoyeon");
+}
