@@ -59,7 +59,7 @@ public static class BootScene
 
     static void buildUI(GameObject canvas, UIManager uiManager, GameManager gameManager)
     {
-        GameObject title = child(canvas, "title");
+        GameObject title = child(canvas, "titleUI");
         TitleUI titleUI = title.AddComponent<TitleUI>();
         titleUI.uiManager = uiManager;
         titleUI.initiateButtonObj = titleButton(title, "start");
@@ -69,7 +69,7 @@ public static class BootScene
         titleUI.startSE = sound(title, "startSE");
         uiManager.titleUIObj = title;
 
-        GameObject load = child(canvas, "load", false);
+        GameObject load = child(canvas, "loadUI", false);
         LoadUI loadUI = load.AddComponent<LoadUI>();
         loadUI.uiManager = uiManager;
         loadUI.loadButton1 = saveButton(load, "loadSlot1");
@@ -78,13 +78,13 @@ public static class BootScene
         loadUI.loadSE = sound(load, "loadSE");
         uiManager.loadUIObj = load;
 
-        GameObject credit = child(canvas, "credit", false);
+        GameObject credit = child(canvas, "creditUI", false);
         CreditUI creditUI = credit.AddComponent<CreditUI>();
         creditUI.uiManager = uiManager;
         creditUI.backButton = button(credit, "creditBack");
         uiManager.creditUIObj = credit;
 
-        GameObject inMenu = child(canvas, "inMenu", false);
+        GameObject inMenu = child(canvas, "inMenuUI", false);
         InMenuUI inMenuUI = inMenu.AddComponent<InMenuUI>();
         inMenuUI.gameManager = gameManager;
         inMenuUI.uiManager = uiManager;
@@ -99,7 +99,7 @@ public static class BootScene
         inMenuUI.seRight = button(inMenu, "seRight");
         uiManager.inMenuUI = inMenu;
 
-        GameObject menu = child(canvas, "menu", false);
+        GameObject menu = child(canvas, "menuUI", false);
         MenuUI menuUI = menu.AddComponent<MenuUI>();
         menuUI.uiManager = uiManager;
         menuUI.inMenuUI = inMenu;
@@ -110,7 +110,7 @@ public static class BootScene
         menuUI.backButtonObj.SetActive(false);
         uiManager.menuUIObj = menu;
 
-        GameObject inMenuSave = child(canvas, "inMenuSave", false);
+        GameObject inMenuSave = child(canvas, "inMenuSaveUI", false);
         InMenuSaveUI inMenuSaveUI = inMenuSave.AddComponent<InMenuSaveUI>();
         inMenuSaveUI.uiManager = uiManager;
         inMenuSaveUI.saveButton1 = saveButton(inMenuSave, "saveSlot1");
@@ -119,7 +119,7 @@ public static class BootScene
         inMenuSaveUI.saveSE = sound(inMenuSave, "saveSE");
         uiManager.inMenuSaveObj = inMenuSave;
 
-        GameObject image = child(canvas, "image");
+        GameObject image = child(canvas, "imageUI");
         ImageUI imageUI = image.AddComponent<ImageUI>();
         foreach (string item in itemImages)
             child(image, item).AddComponent<ItemImage>().itemName = item;
@@ -133,7 +133,7 @@ public static class BootScene
         imageUI.portraitText.tag = "UI";
         uiManager.imageUIObj = image;
 
-        GameObject ending = child(canvas, "ending", false);
+        GameObject ending = child(canvas, "endingUI", false);
         EndingUI endingUI = ending.AddComponent<EndingUI>();
         endingUI.endingObj1 = child(ending, "ending1", false);
         endingUI.endingObj2 = child(ending, "ending2", false);
@@ -143,7 +143,7 @@ public static class BootScene
         endingUI.scrollObj.AddComponent<EndingScroll>();
         uiManager.endingUIObj = ending;
 
-        GameObject fade = child(canvas, "fade", false);
+        GameObject fade = child(canvas, "fadeUI", false);
         fade.AddComponent<Image>().color = new Color(0f, 0f, 0f, 0f);
         fade.AddComponent<fadeUI>();
         uiManager.fadeUIObj = fade;
@@ -151,7 +151,7 @@ public static class BootScene
 
     static GameObject buildDialogueBox(GameObject canvas)
     {
-        GameObject box = child(canvas, "dialogue");
+        GameObject box = child(canvas, "dialogueUI");
         DialogueUI dialogueUI = box.AddComponent<DialogueUI>();
         dialogueUI.dialogueText = text(box, "dialogueText");
         dialogueUI.se1 = sound(box, "dialogueSE1");

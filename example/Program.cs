@@ -68,11 +68,14 @@ public static class Program
         object state = typeof(GameManager).GetField("gameState", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(gm.GetComponent<GameManager>());
         sb.AppendLine($"[t={Time.time:0.0}s] scene {scene}, stage {stage}, state {state}");
 
-        string[] panels = { "title", "load", "credit", "menu", "inMenu", "inMenuSave", "image", "ending", "fade" };
+        string[] panels = { "titleUI", "loadUI", "creditUI", "menuUI", "inMenuUI", "inMenuSaveUI", "imageUI", "endingUI", "fadeUI" };
         GameObject canvas = Scenes.find(gm, "Canvas");
         sb.AppendLine("ui: " + string.Join(", ", panels.Where(p => Scenes.find(canvas, p).activeSelf)));
 
-        GameObject dialogue = Scenes.find(canvas, "dialogue");
+        foreach (SaveButtonUI slot in canvas.GetComponentsInChildren<SaveButtonUI>())
+            sb.AppendLine($"{slot.name}: {slot.dateText.text} {slot.timeText.text}");
+
+        GameObject dialogue = Scenes.find(canvas, "dialogueUI");
         if (dialogue.activeSelf)
             sb.AppendLine($"dialogue: {dialogue.GetComponent<NameUI>().nameText.text}: {dialogue.GetComponent<DialogueUI>().dialogueText.text}");
 

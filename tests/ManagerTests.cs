@@ -32,7 +32,7 @@ public class ManagerTests
             PlayerLoop.pressKey();
             PlayerLoop.run(8f);
         }
-        Assert.Null(Play.find("dialogue"));
+        Assert.Null(Play.find("dialogueUI"));
         Assert.Equal("inEvent", Play.state());
     }
 
@@ -45,10 +45,10 @@ public class ManagerTests
         Assert.True(gameManager.setGameStartEvent());
         gameManager.StartCoroutine(dialogueManager.showDialogueAutoEndCoroutine(1, 1f));
         PlayerLoop.run(0.5f);
-        Assert.NotNull(Play.find("dialogue"));
+        Assert.NotNull(Play.find("dialogueUI"));
         Assert.Equal("inEvent", Play.state());
         PlayerLoop.run(15f);
-        Assert.Null(Play.find("dialogue"));
+        Assert.Null(Play.find("dialogueUI"));
     }
 
     [Fact]

@@ -11,11 +11,12 @@ public static class Play
 {
     public static GameObject gm;
 
-    public static GameObject boot(int seed = 1)
+    // a new boot; with keepData, on the saves and settings of the boot before
+    public static GameObject boot(bool keepData = false)
     {
-        string data = Path.Combine(Path.GetTempPath(), "hoyeon-tests", Path.GetRandomFileName());
-        System.Environment.SetEnvironmentVariable("HOYEON_DATA_PATH", data);
-        UnityEngine.Random.generator = new System.Random(seed);
+        if (!keepData)
+            System.Environment.SetEnvironmentVariable("HOYEON_DATA_PATH", Path.Combine(Path.GetTempPath(), "hoyeon-tests", Path.GetRandomFileName()));
+        UnityEngine.Random.generator = new System.Random(1);
         Debug.quiet = true;
         Scenes.onLoaded = null;
         gm = Program.boot();
@@ -52,7 +53,7 @@ public static class Play
 
     public static string dialogue()
     {
-        GameObject box = find("dialogue");
+        GameObject box = find("dialogueUI");
         return box == null ? null : box.GetComponent<NameUI>().nameText.text + ": " + box.GetComponent<DialogueUI>().dialogueText.text;
     }
 
@@ -62,7 +63,7 @@ public static class Play
         for (float t = 0; t < seconds && state() != "active"; t += 0.5f)
         {
             PlayerLoop.run(0.5f);
-            if (find("dialogue") != null || find("image") != null)
+            if (find("dialogueUI") != null || find("imageUI") != null)
                 PlayerLoop.pressKey();
         }
     }
