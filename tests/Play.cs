@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -11,6 +12,13 @@ public static class Play
 {
     public static GameObject gm;
 
+    // the game's static fields as a new process has them, put back at each boot
+    static readonly List<(FieldInfo field, object value)> statics = typeof(GameManager).Assembly.GetTypes()
+        .Where(t => !t.IsGenericTypeDefinition)
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+        .Where(f => !f.IsInitOnly && !f.IsLiteral)
+        .Select(f => (f, f.GetValue(null))).ToList();
+
     // a new boot; with keepData, on the saves and settings of the boot before
     public static GameObject boot(bool keepData = false)
     {
@@ -19,6 +27,8 @@ public static class Play
         UnityEngine.Random.generator = new System.Random(1);
         Debug.quiet = true;
         Scenes.onLoaded = null;
+        foreach (var (field, value) in statics)
+            field.SetValue(null, value);
         gm = Program.boot();
         return gm;
     }
@@ -77,4 +87,40 @@ public static class Play
     }
 
     public static GameObject player() => find("Hoyeon");
+
+    // an event of a stage as the scene holds it: its collider, animator and sprite, the player
+    public static T eventObject<T>(stageName stage, string name) where T : EventEditor, new()
+    {
+        GameObject obj = place(stage, name);
+        obj.AddComponent<BoxCollider2D>();
+        obj.AddComponent<Animator>();
+        obj.AddComponent<SpriteRenderer>();
+        T e = obj.AddComponent<T>();
+        e.hoyeon = player();
+        return e;
+    }
+
+    // a choice prefab: a ChoiceUI with a button a choice, each with its collider and buttonPos
+    public static GameObject choicePrefab(params string[] choices)
+    {
+        GameObject prefab = BootScene.prefab("choice");
+        ChoiceUI choiceUI = prefab.AddComponent<ChoiceUI>();
+        for (int i = 0; i < choices.Length; i++)
+        {
+            GameObject button = BootScene.child(prefab, choices[i]);
+            button.AddComponent<BoxCollider2D>();
+            button.AddComponent<Animator>();
+            ChoiceButtonUI choiceButton = button.AddComponent<ChoiceButtonUI>();
+            choiceButton.choiceUI = choiceUI;
+            choiceButton.buttonPos = i;
+        }
+        return prefab;
+    }
+
+    public static GameObject cutscenePrefab(float term)
+    {
+        GameObject prefab = BootScene.prefab("cutscene");
+        prefab.AddComponent<CutsceneEffect>().cutsceneTerm = term;
+        return prefab;
+    }
 }

@@ -288,7 +288,10 @@ namespace UnityEngine
             {
                 if (owner.destroyed || !owner.gameObject.activeInHierarchy) { stop(); return; }
                 IEnumerator top = stack.Peek();
-                if (!top.MoveNext())
+                bool more;
+                try { more = top.MoveNext(); }
+                catch (Exception e) { PlayerLoop.logException(e); stop(); return; }
+                if (!more)
                 {
                     stack.Pop();
                     continue;

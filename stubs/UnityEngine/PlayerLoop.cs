@@ -19,6 +19,14 @@ namespace UnityEngine
         internal static string sceneToLoad;
 
         public static Action<string> sceneLoader;
+        public static readonly List<Exception> exceptions = new List<Exception>();
+
+        // as Unity does, an exception in a script is logged and the frame goes on
+        internal static void logException(Exception e)
+        {
+            exceptions.Add(e);
+            if (!Debug.quiet) Console.Error.WriteLine(e);
+        }
         public static bool quit;
 
         public static IEnumerable<GameObject> allObjects() => roots.ToList().SelectMany(r => r.tree());
@@ -77,7 +85,8 @@ namespace UnityEngine
             bool clicked = false;
             if (button != null && button.isActiveAndEnabled)
             {
-                button.onClick.Invoke();
+                try { button.onClick.Invoke(); }
+                catch (Exception e) { logException(e); }
                 clicked = true;
             }
             else if (go.GetComponents<Collider2D>().Any(c => c.enabled))
@@ -96,7 +105,8 @@ namespace UnityEngine
                 foreach (MonoBehaviour m in hovered.GetComponents<MonoBehaviour>())
                 {
                     send(m, "OnMouseExit");
-                    (m as IPointerExitHandler)?.OnPointerExit(new PointerEventData());
+                    try { (m as IPointerExitHandler)?.OnPointerExit(new PointerEventData()); }
+                    catch (Exception e) { logException(e); }
                 }
             }
             hovered = go;
@@ -106,7 +116,8 @@ namespace UnityEngine
                 foreach (MonoBehaviour m in go.GetComponents<MonoBehaviour>())
                 {
                     if (overCollider) send(m, "OnMouseOver");
-                    (m as IPointerEnterHandler)?.OnPointerEnter(new PointerEventData());
+                    try { (m as IPointerEnterHandler)?.OnPointerEnter(new PointerEventData()); }
+                    catch (Exception e) { logException(e); }
                 }
             }
             frame();
@@ -124,6 +135,7 @@ namespace UnityEngine
             destroys.Clear();
             roots.Clear();
             hovered = null;
+            exceptions.Clear();
             sceneToLoad = null;
             sceneLoader = null;
             quit = false;
@@ -141,8 +153,15 @@ namespace UnityEngine
             {
                 MethodInfo method = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
                 if (method == null) continue;
-                object result = method.Invoke(m, null);
-                if (result is System.Collections.IEnumerator routine) m.StartCoroutine(routine);
+                try
+                {
+                    object result = method.Invoke(m, null);
+                    if (result is System.Collections.IEnumerator routine) m.StartCoroutine(routine);
+                }
+                catch (TargetInvocationException e)
+                {
+                    logException(e.InnerException);
+                }
                 return;
             }
         }
