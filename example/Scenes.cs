@@ -58,6 +58,11 @@ public static class Scenes
 
         if (name == sceneName.pond)
             buildOpening(find(stageObject, "pond1"), player);
+        if (name == sceneName.town)
+        {
+            find(stageObject, "town9").GetComponent<stage21_town9>().parentObj = buildMagpieParents(find(stageObject, "town9"));
+            find(stageObject, "town10").GetComponent<stage22_town10>().parentObj = buildMagpieParents(find(stageObject, "town10"));
+        }
 
         onLoaded?.Invoke(name);
     }
@@ -71,6 +76,18 @@ public static class Scenes
         openingEvent.hoyeon = player;
         openingEvent.cutsceneObj = BootScene.prefab("openingCutscene");
         openingEvent.cutsceneObj.AddComponent<CutsceneEffect>().cutsceneTerm = 9f;
+    }
+
+    //town9, town10 의 Start 가 찾는 까치 부모
+    static GameObject buildMagpieParents(GameObject stage)
+    {
+        GameObject parentObj = BootScene.child(stage, "magpieParent");
+        MagpieParent parent = parentObj.AddComponent<MagpieParent>();
+        parent.mom = BootScene.child(parentObj, "mom");
+        parent.mom.AddComponent<Animator>();
+        parent.dad = BootScene.child(parentObj, "dad");
+        parent.dad.AddComponent<Animator>();
+        return parentObj;
     }
 
     public static GameObject find(GameObject parent, string name)

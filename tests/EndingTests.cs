@@ -210,16 +210,9 @@ public class EndingTests
         return sing;
     }
 
-    // the bell of town10 (with its talk before the ring) and the magpie parents the stage holds
+    // the bell of town10, with its talk before the ring
     static Bell townBell()
     {
-        stage22_town10 stage = Play.find("town10").GetComponent<stage22_town10>();
-        stage.parentObj = Play.place(stageName.town10, "magpieParent", "Untagged");
-        MagpieParent parent = stage.parentObj.AddComponent<MagpieParent>();
-        parent.mom = BootScene.child(stage.parentObj, "mom");
-        parent.mom.AddComponent<Animator>();
-        parent.dad = BootScene.child(stage.parentObj, "dad");
-        parent.dad.AddComponent<Animator>();
         talkBellBeforeRing talk = Play.eventObject<talkBellBeforeRing>(stageName.town10, "bell");
         Bell bell = talk.gameObject.AddComponent<Bell>();
         BootScene.sound(bell.gameObject, "singSE");
