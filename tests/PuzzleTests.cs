@@ -229,4 +229,124 @@ public class PuzzleTests
         Assert.Equal(stageName.heaven2, Play.get<StageManager>().getCurrStageName());
         Assert.Empty(PlayerLoop.exceptions);
     }
+
+    // the tiger of forest10 with its quiz: three three-way choices, right and wrong SEs
+    static GameObject tiger()
+    {
+        GameObject obj = thing(stageName.forest10, "tiger", "event");
+        Tiger tiger = obj.AddComponent<Tiger>();
+        tiger.tail = BootScene.child(obj, "tail", true, typeof(Animator));
+        stage<stage24_forest10>(stageName.forest10).tiger = tiger;
+        add<firstStartTigerQuiz>(obj).magpieObj = thing(stageName.forest10, "magpie");
+        Play.find("magpie").AddComponent<Magpie_forest>();
+        add<tigerQuiz1>(obj).choiceUIObj = Play.choicePrefab("a1", "a2", "a3");
+        add<tigerQuiz2>(obj).choiceUIObj = Play.choicePrefab("a1", "a2", "a3");
+        add<tigerQuiz3>(obj).choiceUIObj = Play.choicePrefab("a1", "a2", "a3");
+        obj.GetComponent<tigerQuiz2>().quizRightSE = obj.GetComponent<tigerQuiz3>().quizRightSE = BootScene.sound(obj, "rightSE");
+        add<tigerQuizCorrect>(obj).quizRightSE = BootScene.sound(obj, "correctSE");
+        add<tigerQuizWrong>(obj).quizWrongSE = BootScene.sound(obj, "wrongSE");
+        return obj;
+    }
+
+    [Fact]
+    public void threeRightAnswersFoldTheTigersTailAndOpenTheWay()
+    {
+        GameObject obj = null;
+        Play.startAt(sceneName.forest, stageName.forest10, () => obj = tiger(), "opening", "firstEnterForest10");
+        Assert.True(blockMoveStage.forest10_block);
+        Play.click("tiger");
+        said(265);
+        answer("a1");
+        said(267);
+        answer("a2");
+        said(268);
+        answer("a3");
+        said(269);
+        play();
+        Assert.True(Play.trigger("firstStartTigerQuiz"));
+        Assert.True(Play.trigger("tigerQuizCorrect"));
+        Assert.Equal(1, obj.GetComponent<tigerQuizCorrect>().quizRightSE.timesPlayed);
+        Assert.Equal("tiger_tail_fold", obj.GetComponent<Tiger>().tail.GetComponent<Animator>().state);
+        Assert.False(blockMoveStage.forest10_block);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void aWrongAnswerEndsTheQuizAndTheNextClickStartsAtQuiz1()
+    {
+        GameObject obj = null;
+        Play.startAt(sceneName.forest, stageName.forest10, () => obj = tiger(), "opening", "firstEnterForest10", "firstStartTigerQuiz");
+        Play.click("tiger");
+        said(266);
+        answer("a1");
+        answer("a1");
+        said(270);
+        play();
+        Assert.Equal(1, obj.GetComponent<tigerQuizWrong>().quizWrongSE.timesPlayed);
+        Assert.False(Play.trigger("tigerQuizCorrect"));
+        Assert.True(blockMoveStage.forest10_block);
+
+        Play.click("tiger");
+        said(266);
+        answer("a3");
+        said(270);
+        play();
+        Assert.Equal(2, obj.GetComponent<tigerQuizWrong>().quizWrongSE.timesPlayed);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    static Frog frog(string name)
+    {
+        GameObject obj = thing(stageName.pond2, name);
+        BootScene.sound(obj, "singSE");
+        Frog frog = obj.AddComponent<Frog>();
+        frog.singObj = BootScene.prefab("sing");
+        frog.singObj.AddComponent<Animator>();
+        frog.singObj.AddComponent<Sing>();
+        return frog;
+    }
+
+    static void note<T>() where T : EventEditor, new() => add<T>(thing(stageName.pond2, typeof(T).Name, "event"));
+
+    static readonly string[] notes = { "music1OK", "music2", "music2OK", "music3", "music3OK", "music4", "music4OK", "music5", "music6" };
+
+    [Fact]
+    public void theNotesInOrderTeachTheFrogsTheDragonsSong()
+    {
+        getMusic song = null;
+        Play.startAt(sceneName.pond, stageName.pond2, () =>
+        {
+            note<music1OK>(); note<music2>(); note<music2OK>(); note<music3>(); note<music3OK>();
+            note<music4>(); note<music4OK>(); note<music5>(); note<music6>();
+            song = add<getMusic>(thing(stageName.pond2, "getMusic", "event"));
+            song.frog1 = frog("frog1");
+            song.frog2 = frog("frog2");
+            song.frog3 = frog("frog3");
+            song.cutsceneObj = Play.cutscenePrefab(6f);
+        }, "opening", "needDragon");
+        Play.click("music2");
+        Play.click("getMusic");
+        Assert.False(Play.trigger("music2"));
+        foreach (string note in notes)
+        {
+            Play.click(note);
+            Assert.True(Play.trigger(note));
+        }
+        Assert.Equal("active", Play.state());
+
+        Play.click("getMusic");
+        Assert.True(Play.trigger("getMusic"));
+        PlayerLoop.run(5.5f);
+        foreach (Frog frog in new[] { song.frog1, song.frog2, song.frog3 })
+        {
+            Assert.Equal("frog_sing", frog.GetComponent<Animator>().state);
+            Assert.Equal(1, frog.GetComponent<AudioSource>().timesPlayed);
+        }
+        Assert.Equal(13, Play.get<EffectManager>().currBgm);
+        Assert.True(Play.get<EffectManager>().bgmSource.isPlaying);
+        Assert.NotNull(Play.find("cutscene(Clone)"));
+        play();
+        Assert.Null(Play.find("cutscene(Clone)"));
+        Assert.Empty(PlayerLoop.exceptions);
+    }
 }
