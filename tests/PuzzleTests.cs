@@ -349,4 +349,91 @@ public class PuzzleTests
         Assert.Null(Play.find("cutscene(Clone)"));
         Assert.Empty(PlayerLoop.exceptions);
     }
+
+    // the monkey of forest3 with its three throws, the peach in the tree and the peach on the ground
+    static GameObject monkey()
+    {
+        stageName s = stageName.forest3;
+        GameObject duckObj = duck<crossRiverL2REvent, crossRiverR2LEvent>(s);
+        GameObject obj = thing(s, "monkey", "event");
+        obj.AddComponent<Monkey>();
+        GameObject peachObj = thing(s, "peach");
+        peach peach = peachObj.AddComponent<peach>();
+        peach.peachGroundObj = thing(s, "peachGround", "event");
+        add<getPeachEvent>(peach.peachGroundObj);
+        stage6_forest3 forest3 = stage<stage6_forest3>(s);
+        forest3.peachGroundObj = peach.peachGroundObj;
+        forest3.duckObj = duckObj;
+        forest3.monkeyObj = obj;
+        forest3.hoyeonObj = Play.player();
+        AudioSource fall = BootScene.sound(obj, "peachFallSE"), hit = BootScene.sound(obj, "duckHitSE");
+        add<peachOnWaterEvent>(obj).peachObj = peachObj;
+        obj.GetComponent<peachOnWaterEvent>().peachFallSE = fall;
+        peachOnGroundEvent ground = add<peachOnGroundEvent>(obj);
+        peachOverEvent over = add<peachOverEvent>(obj);
+        ground.duckObj = over.duckObj = duckObj;
+        ground.peachObj = over.peachObj = peachObj;
+        ground.peachFallSE = over.peachFallSE = fall;
+        ground.duckHitSE = over.duckHitSE = hit;
+        return obj;
+    }
+
+    [Fact]
+    public void fromTheRightBankTheMonkeyThrowsThePeachToTheGroundThenAtTheDuck()
+    {
+        GameObject obj = null;
+        Play.startAt(sceneName.forest, stageName.forest3, () => obj = monkey(), "opening", "firstTalkMonkey", "forest3Right");
+        Animator peach = Play.find("peach").GetComponent<Animator>();
+        Animator duck = Play.find("duck").GetComponent<Animator>();
+        clickThrough("monkey");
+        Assert.Equal("peach_ground", peach.state);
+        Assert.True(Play.trigger("peachOnGround"));
+        Assert.Equal("duck_idle", duck.state);
+        Assert.Equal(1, obj.GetComponents<AudioSource>()[1].timesPlayed);
+
+        Play.click("monkey");
+        PlayerLoop.run(1f);
+        Assert.Equal("peach_duck", peach.state);
+        Assert.Equal("duck_hit", duck.state);
+        play();
+
+        Play.click("peachGround");
+        said(39);
+        until(() => Play.find("imageUI") != null && Scenes.find(Play.find("imageUI"), "peach").activeSelf);
+        play();
+        Assert.True(Play.trigger("getPeach"));
+        Assert.Null(Play.find("peachGround").GetComponent<SpriteRenderer>());
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void fromTheLeftBankThePeachFallsIntoTheWater()
+    {
+        Play.startAt(sceneName.forest, stageName.forest3, () => monkey(), "opening", "firstTalkMonkey");
+        clickThrough("monkey");
+        Assert.Equal("peach_water", Play.find("peach").GetComponent<Animator>().state);
+        Assert.False(Play.trigger("peachOnGround"));
+        Assert.Equal(1, Play.find("monkey").GetComponent<AudioSource>().timesPlayed);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void theDragonTakesThePeach()
+    {
+        Play.startAt(sceneName.pond, stageName.pond3, () =>
+        {
+            GameObject dragon = thing(stageName.pond3, "dragon", "event");
+            dragon.AddComponent<Dragon>();
+            add<givePeachDragonEvent>(dragon);
+        }, "opening", "firstTalkDragon", "getPeach");
+        Play.click("dragon");
+        until(() => Play.find("imageUI") != null && Scenes.find(Play.find("imageUI"), "peach").activeSelf);
+        said(48);
+        said(49);
+        said(50);
+        play();
+        Assert.True(Play.trigger("givePeachDragon"));
+        Assert.Equal("dragon_idle", Play.find("dragon").GetComponent<Animator>().state);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
 }

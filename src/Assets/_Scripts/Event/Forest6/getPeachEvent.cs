@@ -7,7 +7,6 @@ public class getPeachEvent : EventEditor
     private void Start()
     {
         setEventId(26);
-        loadFadeScreen();
     }
 
     void OnMouseDown()
@@ -21,6 +20,7 @@ public class getPeachEvent : EventEditor
 
     public override IEnumerator eventCoroutine()
     {
+        loadFadeScreen();
         yield return startDialogue(0);
         fadeScreen.fadeOut(0.8f);
         yield return new WaitForSeconds(0.4f);
