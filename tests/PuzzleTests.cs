@@ -436,4 +436,159 @@ public class PuzzleTests
         Assert.Equal("dragon_idle", Play.find("dragon").GetComponent<Animator>().state);
         Assert.Empty(PlayerLoop.exceptions);
     }
+
+    [Fact]
+    public void lightOnLiftsTheDarkOfDarkness2()
+    {
+        GameObject mask = null;
+        Play.startAt(sceneName.darkness, stageName.darkness2, () =>
+        {
+            mask = stage<stage28_dark2>(stageName.darkness2).darkObj = Play.place(stageName.darkness2, "darkMask", "Untagged");
+            add<lightOn>(thing(stageName.darkness2, "light", "event")).maskObj = mask;
+        }, "opening");
+        Assert.True(mask.activeSelf);
+        Assert.True(blockMoveStage.darkness2_block);
+        clickThrough("light");
+        Assert.False(mask.activeSelf);
+        Assert.False(blockMoveStage.darkness2_block);
+        Assert.True(stage28_dark2.dark2LightOn);
+        Assert.True(Play.trigger("lightOn"));
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    // the double Buddha of darkness4: off with its lotus and the left Buddha's talks, on behind it, the camera
+    static GameObject buddha()
+    {
+        stageName s = stageName.darkness4;
+        stage29_dark4 dark4 = stage<stage29_dark4>(s);
+        dark4.budahOff = thing(s, "budahOff");
+        dark4.budahOff.AddComponent<DoubleBudah>().flowerAnim = BootScene.child(dark4.budahOff, "flower", true, typeof(Animator)).GetComponent<Animator>();
+        dark4.budahOn = thing(s, "budahOn");
+        dark4.budahOn.AddComponent<DoubleBudah>();
+        GameObject left = BootScene.child(dark4.budahOff, "leftBudah", true, typeof(BoxCollider2D));
+        dark4.budahObj = new[] { left };
+        add<talkLeftBudahBeforeLotus>(left);
+        add<talkLeftBudah4Left>(left);
+        add<talkLeftBudah3Left>(left);
+        add<talkLeftBudah2Left>(left);
+        add<talkLeftBudah1Left>(left);
+        budahActivation open = add<budahActivation>(left);
+        open.budahOffObj = dark4.budahOff;
+        open.budahOnObj = dark4.budahOn;
+        open.flowerObj = Scenes.find(dark4.budahOff, "flower");
+        open.flowerOnSE = BootScene.sound(left, "flowerOnSE");
+        open.openSE1 = BootScene.sound(left, "openSE1");
+        open.openSE2 = BootScene.sound(left, "openSE2");
+        open.cameraControl = Play.place(s, "camera", "Untagged").AddComponent<CameraControl>();
+        return left;
+    }
+
+    [Fact]
+    public void theBuddhaCountsTheLotusesStillMissing()
+    {
+        Play.startAt(sceneName.darkness, stageName.darkness4, () => buddha(), "opening", "firstTalkLeftBudah", "getLotus1", "getLotus3");
+        Assert.Equal(2, Play.find("budahOff").GetComponent<DoubleBudah>().budahFlower);
+        Assert.Equal("flower2_on", Play.find("flower").GetComponent<Animator>().state);
+        Play.click("leftBudah");
+        said(322);
+        play();
+        Assert.True(Play.trigger("needLotus"));
+        Assert.False(Play.trigger("openHeaven"));
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void fourLotusesOpenTheBuddhaAndHeaven()
+    {
+        GameObject left = null;
+        Play.startAt(sceneName.darkness, stageName.darkness4, () => left = buddha(),
+            "opening", "firstTalkLeftBudah", "getLotus1", "getLotus2", "getLotus3", "getLotus4");
+        GameObject camera = Play.find("camera");
+        Play.click("leftBudah");
+        said(329);
+        until(() => camera.transform.position.x != 0f);
+        Assert.Equal("doubleBudah_open", Play.find("budahOff").GetComponent<Animator>().state);
+        Assert.True(left.GetComponent<budahActivation>().openSE2.isPlaying);
+        said(331);
+        play();
+        Assert.Equal(Vector3.zero, camera.transform.position);
+        Assert.True(Play.trigger("openHeaven"));
+        Assert.True(Play.find("budahOn").activeSelf);
+        Assert.False(Play.find("budahOff").GetComponent<SpriteRenderer>().enabled);
+        Assert.Null(Play.find("flower"));
+        Assert.Equal(3, Play.get<EffectManager>().currBgm);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void theLKDGateClosesTwiceThenOpensDarkness5()
+    {
+        LKD lkd = null;
+        Play.startAt(sceneName.darkness, stageName.darkness5, () =>
+        {
+            GameObject obj = thing(stageName.darkness5, "LKD", "event");
+            lkd = stage<stage30_dark5>(stageName.darkness5).lkd = obj.AddComponent<LKD>();
+            lkd.LKD_block = thing(stageName.darkness5, "LKDblock").GetComponent<BoxCollider2D>();
+            add<secondTalkLKD>(obj);
+            add<LKDclose1>(obj);
+            add<LKDclose2>(obj);
+            add<LKDopen>(obj);
+        }, "opening", "firstTalkLKD", "needLotus");
+        Animator anim = lkd.GetComponent<Animator>();
+        Assert.Equal("LKD_close1", anim.state);
+        Play.click("LKD");
+        said(347);
+        play();
+        Assert.True(Play.trigger("secondTalkLKD"));
+        Assert.Equal("LKD_close1_on", anim.state);
+
+        clickThrough("LKD");
+        Assert.True(Play.trigger("LKDclose1"));
+        clickThrough("LKD");
+        Assert.True(Play.trigger("LKDclose2"));
+        Assert.Equal("LKD_close2", anim.state);
+        Assert.True(blockMoveStage.darkness5_block);
+        Assert.True(lkd.LKD_block.enabled);
+
+        clickThrough("LKD");
+        PlayerLoop.run(0.5f);
+        Assert.True(Play.trigger("LKDopen"));
+        Assert.Equal("LKD_open", anim.state);
+        Assert.False(blockMoveStage.darkness5_block);
+        Assert.False(lkd.LKD_block.enabled);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void eachTalkWithTheDeathSendsThePlayerBackToDarkness6()
+    {
+        Play.startAt(sceneName.darkness, stageName.darkness7, () =>
+        {
+            GameObject death = thing(stageName.darkness7, "death", "event");
+            death.AddComponent<Death>();
+            add<firstTalkDeath>(death);
+            add<secondTalkDeath>(death);
+            add<thirdTalkDeath>(death);
+            add<fourthTalkDeath>(death);
+            add<fifthTalkDeath>(death);
+            add<talkDeath>(death);
+            moveStage back = thing(stageName.darkness6, "toDark7").AddComponent<moveStage>();
+            back.currStage = stageName.darkness6;
+            back.nextStage = stageName.darkness7;
+        }, "opening");
+        StageManager stageManager = Play.get<StageManager>();
+        foreach (var (talk, last) in new[] { ("firstTalkDeath", 377), ("secondTalkDeath", 380), ("thirdTalkDeath", 386),
+            ("fourthTalkDeath", 389), ("fifthTalkDeath", 394), ("talkDeath", 395) })
+        {
+            Play.click("death");
+            said(last);
+            play();
+            Assert.Equal(stageName.darkness6, stageManager.getCurrStageName());
+            if (talk != "talkDeath")
+                Assert.True(Play.trigger(talk));
+            clickThrough("toDark7");
+            Assert.Equal(stageName.darkness7, stageManager.getCurrStageName());
+        }
+        Assert.Empty(PlayerLoop.exceptions);
+    }
 }

@@ -8,7 +8,7 @@ public class talkDeath : SimpleDialogueEventEditor {
 	// Use this for initialization
 	void Start () {
 		this.setEventId(189);
-		stageManager = GM.GetComponent<StageManager> ();
+		stageManager = GameObject.FindGameObjectWithTag ("gameManager").GetComponent<StageManager> ();
 	}
 	
 	void OnMouseDown () {
