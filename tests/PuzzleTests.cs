@@ -42,6 +42,13 @@ public class PuzzleTests
         Play.click(choice);
     }
 
+    static void cross(string choice)
+    {
+        Play.click("duck");
+        answer(choice);
+        play();
+    }
+
     static void play()
     {
         PlayerLoop.run(1f);
@@ -78,26 +85,20 @@ public class PuzzleTests
     {
         GameObject obj = null;
         Play.startAt(sceneName.forest, stageName.forest3, () => obj = duck<crossRiverL2REvent, crossRiverR2LEvent>(stageName.forest3), "opening", "firstTalkDuck");
-        Play.click("duck");
-        answer("yes");
-        play();
+        cross("yes");
         Assert.True(Play.trigger("forest3Right"));
         Assert.Equal(new Vector3(160f, -47.8f, 0f), Play.player().transform.position);
         Assert.False(Play.player().GetComponent<SpriteRenderer>().flipX);
         Assert.True(obj.GetComponent<SpriteRenderer>().flipX);
-        Assert.True(blockMoveStage.forest3_blockL);
-        Assert.False(blockMoveStage.forest3_blockR);
+        Assert.True(blockMoveStage.forest3_blockL && !blockMoveStage.forest3_blockR);
         Assert.Equal(1, obj.GetComponent<AudioSource>().timesPlayed);
 
-        Play.click("duck");
-        answer("yes");
-        play();
+        cross("yes");
         Assert.False(Play.trigger("forest3Right"));
         Assert.Equal(new Vector3(-152.5f, -49.8f, 0f), Play.player().transform.position);
         Assert.True(Play.player().GetComponent<SpriteRenderer>().flipX);
         Assert.False(obj.GetComponent<SpriteRenderer>().flipX);
-        Assert.False(blockMoveStage.forest3_blockL);
-        Assert.True(blockMoveStage.forest3_blockR);
+        Assert.True(!blockMoveStage.forest3_blockL && blockMoveStage.forest3_blockR);
         Assert.Empty(PlayerLoop.exceptions);
     }
 
@@ -111,25 +112,19 @@ public class PuzzleTests
             stage<stage25_forest3_2>(stageName.forest3_2).duckObj = obj;
         }, "opening", "firstTalkDuckAfterBaby", "forest3Right");
         Vector3 start = Play.player().transform.position;
-        Play.click("duck");
-        answer("no");
-        play();
+        cross("no");
         Assert.True(Play.trigger("forest3Right"));
         Assert.Equal(start, Play.player().transform.position);
         Assert.True(obj.GetComponent<SpriteRenderer>().flipX);
         Assert.True(blockMoveStage.forest3_blockL);
         Assert.Equal(0, obj.GetComponent<AudioSource>().timesPlayed);
 
-        Play.click("duck");
-        answer("yes");
-        play();
+        cross("yes");
         Assert.False(Play.trigger("forest3Right"));
         Assert.Equal(new Vector3(-152.5f, -49.8f, 0f), Play.player().transform.position);
         Assert.True(blockMoveStage.forest3_blockR);
 
-        Play.click("duck");
-        answer("yes");
-        play();
+        cross("yes");
         Assert.True(Play.trigger("forest3Right"));
         Assert.Equal(new Vector3(160f, -47.8f, 0f), Play.player().transform.position);
         Assert.False(blockMoveStage.forest3_blockR);
