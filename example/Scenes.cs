@@ -42,6 +42,7 @@ public static class Scenes
 
         GameObject player = BootScene.child(stageObject, "Hoyeon");
         player.AddComponent<Animator>();
+        player.AddComponent<SpriteRenderer>();
         Hoyeon hoyeon = player.AddComponent<Hoyeon>();
         hoyeon.pickUp = BootScene.sound(player, "pickUp");
         hoyeon.magic = BootScene.sound(player, "magic");

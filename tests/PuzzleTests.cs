@@ -72,7 +72,6 @@ public class PuzzleTests
     // the duck as forest3 holds it: both crossings, its shadow and SE, a yes/no choice
     static GameObject duck<L2R, R2L>(stageName stage) where L2R : EventEditor, new() where R2L : EventEditor, new()
     {
-        Play.player().AddComponent<SpriteRenderer>();
         GameObject obj = thing(stage, "duck", "event");
         obj.AddComponent<Duck>().shadow = BootScene.child(obj, "shadow", true, typeof(SpriteRenderer));
         BootScene.sound(obj, "crossRiverSE");
