@@ -15,6 +15,8 @@ public class StageTests
         return move;
     }
 
+    static void noErrors() => Assert.True(PlayerLoop.exceptions.Count == 0, string.Join("\n", PlayerLoop.exceptions));
+
     static T stage<T>(stageName stage) where T : stageEditor =>
         Scenes.find(GameObject.FindGameObjectWithTag("stageObject"), stage.ToString()).GetComponent<T>();
 
@@ -48,7 +50,7 @@ public class StageTests
         Play.startAt(scene, from, () => { build(); portal<T>(from, "portal", next); }, triggers);
         Play.click("portal");
         PlayerLoop.run(5f);
-        Assert.True(PlayerLoop.exceptions.Count == 0, string.Join("\n", PlayerLoop.exceptions));
+        noErrors();
         Assert.Equal("active", Play.state());
         return Play.get<StageManager>().getCurrStageName();
     }
@@ -56,10 +58,13 @@ public class StageTests
     [Fact]
     public void portalMovesToTheNextStage()
     {
-        Play.startAt(sceneName.forest, stageName.forest6, () => portal<moveStage>(stageName.forest6, "toForest7", stageName.forest7), "opening", "firstEnterForest");
+        Play.startAt(sceneName.forest, stageName.forest6, () => portal<moveStage>(stageName.forest6, "toForest7", stageName.forest7), "opening");
         Assert.Equal("active", Play.state());
         Assert.Equal(7, Play.get<EffectManager>().currBgm);
+        PlayerLoop.hover(Play.find("toForest7"));
+        Assert.Equal("portal", Cursor.current.name);
         Play.click("toForest7");
+        Assert.Equal("common", Cursor.current.name);
         Assert.True(Play.get<EffectManager>().moveStageSE.isPlaying);
         Assert.Equal("inSystem", Play.state());
         PlayerLoop.run(1.2f);
@@ -70,7 +75,7 @@ public class StageTests
         Assert.Null(Play.find("fadeUI"));
         Assert.Equal(6, Play.get<EffectManager>().currBgm);
         Assert.Equal("active", Play.state());
-        Assert.True(PlayerLoop.exceptions.Count == 0, string.Join("\n", PlayerLoop.exceptions));
+        noErrors();
     }
 
     [Fact]
@@ -96,7 +101,7 @@ public class StageTests
         PlayerLoop.run(5f);
         Assert.Equal(stageName.forest4, Play.get<StageManager>().getCurrStageName());
         Assert.Equal("active", Play.state());
-        Assert.True(PlayerLoop.exceptions.Count == 0, string.Join("\n", PlayerLoop.exceptions));
+        noErrors();
     }
 
     [Fact]
@@ -165,8 +170,7 @@ public class StageTests
         Assert.Equal(stageName.darkness6, next("back6"));
         draw.next = 0;
         Assert.Equal(stageName.darkness7, next("back7"));
-        Assert.Equal(stageName.darkness8, Play.get<StageManager>().getCurrStageName());
-        Assert.True(PlayerLoop.exceptions.Count == 0, string.Join("\n", PlayerLoop.exceptions));
+        noErrors();
     }
 
     [Fact]
@@ -195,7 +199,7 @@ public class StageTests
         PlayerLoop.run(5f);
         Assert.Equal(stageName.town4, Play.get<StageManager>().getCurrStageName());
         Assert.Equal(9, Play.get<EffectManager>().currBgm);
-        Assert.True(PlayerLoop.exceptions.Count == 0, string.Join("\n", PlayerLoop.exceptions));
+        noErrors();
     }
 
     [Fact]
@@ -220,7 +224,7 @@ public class StageTests
         Assert.Equal(stageName.town2_1, Play.get<StageManager>().getCurrStageName());
         Assert.Null(Play.find("back"));
         Assert.Equal("active", Play.state());
-        Assert.True(PlayerLoop.exceptions.Count == 0, string.Join("\n", PlayerLoop.exceptions));
+        noErrors();
     }
 
     [Fact]
@@ -247,7 +251,7 @@ public class StageTests
         Assert.Equal(21, Play.get<EffectManager>().currBgm);
         Assert.True(Play.get<EffectManager>().bgmSource.isPlaying);
         Assert.Equal("active", Play.state());
-        Assert.True(PlayerLoop.exceptions.Count == 0, string.Join("\n", PlayerLoop.exceptions));
+        noErrors();
     }
 
     [Fact]
@@ -276,7 +280,7 @@ public class StageTests
         Play.talkThrough();
         Assert.True(Play.trigger("firstEnterForest"));
         Assert.False(blockMoveStage.pond3_block);
-        Assert.True(PlayerLoop.exceptions.Count == 0, string.Join("\n", PlayerLoop.exceptions));
+        noErrors();
 
         System.Action forest11 = () =>
         {
@@ -294,6 +298,100 @@ public class StageTests
         Assert.Equal(sceneName.darkness, Play.get<SceneControlManager>().currSceneName);
         Assert.Equal(stageName.darkness1, Play.get<StageManager>().getCurrStageName());
         Assert.Equal("active", Play.state());
-        Assert.True(PlayerLoop.exceptions.Count == 0, string.Join("\n", PlayerLoop.exceptions));
+        noErrors();
+    }
+
+    [Fact]
+    public void forest3PutsTheDuckAndThePlayerOnTheRightBankAfterTheCrossing()
+    {
+        Duck duck = null;
+        Play.startAt(sceneName.forest, stageName.forest3, () =>
+        {
+            stage6_forest3 forest3 = stage<stage6_forest3>(stageName.forest3);
+            duck = thing<Duck>(stageName.forest3, "duck");
+            duck.shadow = Play.place(stageName.forest3, "shadow", "Untagged");
+            duck.shadow.AddComponent<SpriteRenderer>();
+            forest3.duckObj = duck.gameObject;
+            forest3.monkeyObj = thing<Monkey>(stageName.forest3, "monkey").gameObject;
+            forest3.peachGroundObj = Play.place(stageName.forest3, "peachGround", "Untagged");
+            forest3.hoyeonObj = Play.player();
+            Play.player().AddComponent<SpriteRenderer>();
+            portal<moveStageForest3L>(stageName.forest3, "toForest2", stageName.forest2);
+            portal<moveStageForest3R>(stageName.forest3, "toForest4", stageName.forest4);
+        }, "opening", "forest3Right");
+        Assert.True(duck.GetComponent<SpriteRenderer>().flipX);
+        Assert.True(duck.shadow.GetComponent<SpriteRenderer>().flipX);
+        Assert.Equal(new Vector3(160f, -47.8f, 0f), Play.player().transform.position);
+        Assert.Equal(22, Play.get<EffectManager>().currBgm);
+        Play.click("toForest2");
+        PlayerLoop.run(5f);
+        Assert.Equal(stageName.forest3, Play.get<StageManager>().getCurrStageName());
+        Play.click("toForest4");
+        PlayerLoop.run(5f);
+        Assert.Equal(stageName.forest4, Play.get<StageManager>().getCurrStageName());
+        noErrors();
+    }
+
+    static void darkness4()
+    {
+        stage29_dark4 dark4 = stage<stage29_dark4>(stageName.darkness4);
+        DoubleBudah off = thing<DoubleBudah>(stageName.darkness4, "budahOff");
+        off.flowerAnim = off.GetComponent<Animator>();
+        dark4.budahOff = off.gameObject;
+        dark4.budahOn = thing<DoubleBudah>(stageName.darkness4, "budahOn").gameObject;
+        GameObject right = BootScene.child(dark4.budahOn, "rightBudah");
+        right.AddComponent<BoxCollider2D>();
+        right.AddComponent<talkRightBudah>().hoyeon = Play.player();
+        dark4.budahObj = new[] { right };
+    }
+
+    [Fact]
+    public void stagesStartFromTheTriggers()
+    {
+        Play.startAt(sceneName.darkness, stageName.darkness4, darkness4, "opening", "getLotus1", "getLotus3");
+        Assert.Equal(2, Play.find("budahOff").GetComponent<DoubleBudah>().budahFlower);
+        Assert.Equal("flower2_on", Play.find("budahOff").GetComponent<Animator>().state);
+        Assert.Null(Play.find("budahOn"));
+        Assert.Equal(17, Play.get<EffectManager>().currBgm);
+
+        Play.startAt(sceneName.darkness, stageName.darkness4, darkness4, "opening", "openHeaven");
+        Assert.Null(Play.find("budahOff"));
+        Assert.Equal(3, Play.get<EffectManager>().currBgm);
+        Play.click("rightBudah");
+        PlayerLoop.run(1f);
+        Assert.Equal("inDialogue", Play.state());
+        Play.talkThrough();
+        Assert.Equal("doubleBudah_stand", Play.find("budahOn").GetComponent<Animator>().state);
+
+        Play.startAt(sceneName.forest, stageName.forest1, forest1, "opening", "firstEnterForest");
+        Assert.Null(Play.find("dialogueUI"));
+        Assert.Equal("active", Play.state());
+        Assert.Equal(4, Play.get<EffectManager>().currBgm);
+        noErrors();
+    }
+
+    [Fact]
+    public void cursorShowsThePortalTheClickableAndTheCommon()
+    {
+        Play.startAt(sceneName.darkness, stageName.darkness2, () =>
+        {
+            stage<stage28_dark2>(stageName.darkness2).darkObj = Play.place(stageName.darkness2, "dark", "Untagged");
+            portal<moveStage>(stageName.darkness2, "toDarkness1", stageName.darkness1);
+            portal<moveStageDark2>(stageName.darkness2, "toDarkness3", stageName.darkness3);
+            Play.eventObject<treeDarkness2>(stageName.darkness2, "tree");
+        }, "opening");
+        PlayerLoop.hover(Play.find("toDarkness1"));
+        Assert.Equal("portal", Cursor.current.name);
+        PlayerLoop.hover(Play.find("tree"));
+        Assert.Equal("clickable", Cursor.current.name);
+        PlayerLoop.hover(null);
+        Assert.Equal("common", Cursor.current.name);
+        PlayerLoop.hover(Play.find("tree"));
+        Play.click("tree");
+        Assert.Equal("common", Cursor.current.name);
+        Play.talkThrough();
+        PlayerLoop.hover(Play.find("toDarkness3"));
+        Assert.Equal("common", Cursor.current.name);
+        noErrors();
     }
 }

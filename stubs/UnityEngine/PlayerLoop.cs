@@ -16,6 +16,7 @@ namespace UnityEngine
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         private static readonly List<(Object obj, double at)> destroys = new List<(Object, double)>();
         private static GameObject hovered;
+        private static bool hoveredCollider;
         internal static string sceneToLoad;
 
         public static Action<string> sceneLoader;
@@ -38,6 +39,14 @@ namespace UnityEngine
         public static void frame()
         {
             Time.advance();
+            // as Unity's mouse does: a collider no longer under the mouse (gone off or inactive) gets OnMouseExit if active
+            if (hoveredCollider && (!hovered.activeInHierarchy || !hovered.GetComponents<Collider2D>().Any(c => c.enabled)))
+            {
+                if (hovered.activeInHierarchy)
+                    foreach (MonoBehaviour m in hovered.GetComponents<MonoBehaviour>()) send(m, "OnMouseExit");
+                hovered = null;
+                hoveredCollider = false;
+            }
             List<MonoBehaviour> live = behaviours().ToList();
             foreach (MonoBehaviour m in live.Where(m => !m.started))
             {
@@ -110,9 +119,10 @@ namespace UnityEngine
                 }
             }
             hovered = go;
+            hoveredCollider = false;
             if (go != null && go.activeInHierarchy)
             {
-                bool overCollider = go.GetComponents<Collider2D>().Any(c => c.enabled);
+                bool overCollider = hoveredCollider = go.GetComponents<Collider2D>().Any(c => c.enabled);
                 foreach (MonoBehaviour m in go.GetComponents<MonoBehaviour>())
                 {
                     if (overCollider) send(m, "OnMouseOver");
@@ -135,6 +145,7 @@ namespace UnityEngine
             destroys.Clear();
             roots.Clear();
             hovered = null;
+            hoveredCollider = false;
             exceptions.Clear();
             sceneToLoad = null;
             sceneLoader = null;
