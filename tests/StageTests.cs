@@ -78,15 +78,29 @@ public class StageTests
         noErrors();
     }
 
+    // forest2's portal with its block event on it, and the shrine
+    static void forest2()
+    {
+        portal<moveStageForest2>(stageName.forest2, "toForest4", stageName.forest4).gameObject.tag = "event";
+        Play.find("toForest4").AddComponent<forest2_blockEvent>().hoyeon = Play.player();
+        BootScene.sound(Play.eventObject<firstTryShrineEvent>(stageName.forest2, "shrine").gameObject, "shrineSE");
+    }
+
+    // back to the title from the menu, then the saved game of this slot
+    static void reload(int slot)
+    {
+        Play.click("menuButton");
+        Play.click("toTitle");
+        PlayerLoop.run(2f);
+        Play.click("load");
+        Play.click("loadSlot" + slot);
+        PlayerLoop.run(10f);
+    }
+
     [Fact]
     public void blockedPortalRefusesUntilTheShrineLiftsTheBlock()
     {
-        Play.startAt(sceneName.forest, stageName.forest2, () =>
-        {
-            portal<moveStageForest2>(stageName.forest2, "toForest4", stageName.forest4).gameObject.tag = "event";
-            Play.find("toForest4").AddComponent<forest2_blockEvent>().hoyeon = Play.player();
-            BootScene.sound(Play.eventObject<firstTryShrineEvent>(stageName.forest2, "shrine").gameObject, "shrineSE");
-        }, "opening", "firstEnterForest");
+        Play.startAt(sceneName.forest, stageName.forest2, forest2, "opening", "firstEnterForest");
         Play.click("toForest4");
         Assert.False(Play.get<EffectManager>().moveStageSE.isPlaying);
         PlayerLoop.run(1f);
@@ -392,6 +406,33 @@ public class StageTests
         Play.talkThrough();
         PlayerLoop.hover(Play.find("toDarkness3"));
         Assert.Equal("common", Cursor.current.name);
+        noErrors();
+    }
+
+    [Fact]
+    public void loadingASaveSetsThePassagesFromItsTriggers()
+    {
+        Play.startAt(sceneName.forest, stageName.forest2, forest2, "opening", "firstEnterForest");
+        Play.get<SaveLoadManager>().saveGame(1);
+        Play.click("shrine");
+        Play.talkThrough();
+        reload(1);
+        Assert.False(Play.trigger("firstTryShrine"));
+        Play.click("toForest4");
+        PlayerLoop.run(5f);
+        Assert.Equal(stageName.forest2, Play.get<StageManager>().getCurrStageName());
+
+        Play.startAt(sceneName.pond, stageName.pond3, () =>
+        {
+            stage<stage3_pond3>(stageName.pond3).lantern = thing<Lantern>(stageName.pond3, "lantern");
+            portal<moveStagePond3>(stageName.pond3, "cave", stageName.pond2);
+        }, "opening", "lanternActivate");
+        Play.get<TriggerManager>().getTriggerData("firstEnterForest").flag = true;
+        Play.get<SaveLoadManager>().saveGame(1);
+        reload(1);
+        Play.click("cave");
+        PlayerLoop.run(5f);
+        Assert.Equal(stageName.pond2, Play.get<StageManager>().getCurrStageName());
         noErrors();
     }
 }

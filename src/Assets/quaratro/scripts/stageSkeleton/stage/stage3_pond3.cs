@@ -16,6 +16,8 @@ public class stage3_pond3 : stageEditor {
 		if (triggerManager.getTriggerData("lanternActivate").flag){
 			if (!triggerManager.getTriggerData("firstEnterForest").flag){
 				blockMoveStage.pond3_block = true;
+			} else {
+				blockMoveStage.pond3_block = false;
 			}
 			lantern.activate();
 		} else {

@@ -13,6 +13,8 @@ public class stage5_forest2 : stageEditor {
 
 		if (triggerManager.getTriggerData("firstTryShrine").flag){
 			blockMoveStage.forest2_block = false;
+		} else {
+			blockMoveStage.forest2_block = true;
 		}
 		yield return StartCoroutine(base.StartStageCoroutine());
 	}
