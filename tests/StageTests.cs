@@ -29,17 +29,6 @@ public class StageTests
         return obj.AddComponent<T>();
     }
 
-    // what the town's stage scripts name in every town scene: the magpie parents of town9 and town10
-    static void town()
-    {
-        MagpieParent parent = thing<MagpieParent>(stageName.town9, "magpies");
-        parent.mom = parent.dad = parent.gameObject;
-        stage<stage21_town9>(stageName.town9).parentObj = parent.gameObject;
-        parent = thing<MagpieParent>(stageName.town10, "magpies");
-        parent.mom = parent.dad = parent.gameObject;
-        stage<stage22_town10>(stageName.town10).parentObj = parent.gameObject;
-    }
-
     static void forest1() =>
         stage<stage4_forest1>(stageName.forest1).firstEnterForest = Play.eventObject<firstEnterForestEvent>(stageName.forest1, "firstEnterForest").gameObject;
 
@@ -203,7 +192,6 @@ public class StageTests
 
         Play.startAt(sceneName.town, stageName.town2_1, () =>
         {
-            town();
             town2_house house = thing<town2_house>(stageName.town2_1, "house");
             house.currStage = stageName.town2_1;
             house.nextStage = stageName.town4;
@@ -220,7 +208,6 @@ public class StageTests
     {
         Play.startAt(sceneName.town, stageName.town2_1, () =>
         {
-            town();
             town2_crane crane = thing<town2_crane>(stageName.town2_1, "crane");
             crane.currStage = stageName.town2_1;
             crane.nextStage = stageName.town3;
@@ -250,7 +237,7 @@ public class StageTests
             move.nextStage = stageName.town1;
         }, "opening");
         GameObject gm = Play.gm;
-        Scenes.onLoaded = s => town();
+        Scenes.onLoaded = null;
         Play.click("toTown");
         Assert.Equal("inSystem", Play.state());
         PlayerLoop.run(8f);
@@ -328,7 +315,6 @@ public class StageTests
             forest3.monkeyObj = thing<Monkey>(stageName.forest3, "monkey").gameObject;
             forest3.peachGroundObj = Play.place(stageName.forest3, "peachGround", "Untagged");
             forest3.hoyeonObj = Play.player();
-            Play.player().AddComponent<SpriteRenderer>();
             portal<moveStageForest3L>(stageName.forest3, "toForest2", stageName.forest2);
             portal<moveStageForest3R>(stageName.forest3, "toForest4", stageName.forest4);
         }, "opening", "forest3Right");
