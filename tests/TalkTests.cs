@@ -124,9 +124,10 @@ public class TalkTests
     [Fact]
     public void theConditionsPickTheRabbitsTalkAndItsResultsMoveTheChainOn()
     {
-        Play.startAt(sceneName.forest, stageName.forest6, () =>
+        Play.startAt(sceneName.forest, stageName.forest5, () =>
         {
-            GameObject rabbit = talker<firstTalkRabbitEvent, Rabbit>(stageName.forest6, "rabbit").gameObject;
+            GameObject rabbit = talker<firstTalkRabbitEvent, Rabbit>(stageName.forest5, "rabbit").gameObject;
+            stage(stageName.forest5).GetComponent<stage8_forest5>().rabbit = rabbit.GetComponent<Rabbit>();
             rabbit.AddComponent<talkRabbitBeforeSockEvent>().hoyeon = Play.player();
             rabbit.AddComponent<talkRabbitAfterSockEvent>().hoyeon = Play.player();
         }, "opening");
@@ -238,6 +239,164 @@ public class TalkTests
         PlayerLoop.run(1f);
         Assert.Equal("active", Play.state());
         Assert.Equal("Hoyeon_idle", anim("Hoyeon"));
+        noErrors();
+    }
+
+    // clicks the object and keys through its lines until its choice is up; the last line
+    static string untilChoice(string name)
+    {
+        string line = null;
+        Play.click(name);
+        for (float t = 0; t < 20f && Play.find("choice(Clone)") == null; t += 0.5f)
+        {
+            PlayerLoop.run(0.5f);
+            if (Play.dialogue() != null)
+            {
+                PlayerLoop.pressKey();
+                line = Play.dialogue() ?? line;
+            }
+        }
+        Assert.NotNull(Play.find("choice(Clone)"));
+        return line;
+    }
+
+    [Fact]
+    public void theRabbitsNoGivesPlayBackAndYesRidesToTown1()
+    {
+        talkRabbitEvent talk = null;
+        Play.startAt(sceneName.forest, stageName.forest5, () =>
+        {
+            if (stage(stageName.forest5) == null)
+                return;
+            talk = talker<talkRabbitEvent, Rabbit>(stageName.forest5, "rabbit");
+            stage(stageName.forest5).GetComponent<stage8_forest5>().rabbit = talk.GetComponent<Rabbit>();
+            talk.choiceUIObj = Play.choicePrefab("yes", "no");
+            talk.cutsceneObj = Play.cutscenePrefab(6f);
+            talk.cutsceneObj2 = Play.cutscenePrefab(6f);
+        }, "opening", "firstTalkRabbit", "rabbitActivate");
+        Assert.Equal("Rabbit: Shall I take you to the town? (Yes / No)", untilChoice("rabbit"));
+        Play.click("no");
+        PlayerLoop.run(1f);
+        Assert.Null(Play.find("choice(Clone)"));
+        Assert.Equal("active", Play.state());
+
+        untilChoice("rabbit");
+        Play.click("yes");
+        PlayerLoop.run(3f);
+        Assert.NotNull(Play.find("cutscene(Clone)"));
+        Assert.Equal(8, Play.get<EffectManager>().currBgm);
+        PlayerLoop.run(12f);
+        Assert.Equal(sceneName.town, Play.get<SceneControlManager>().currSceneName);
+        Assert.Equal(stageName.town1, Play.get<StageManager>().getCurrStageName());
+        Assert.Equal("active", Play.state());
+        Assert.Null(Play.find("rabbit"));
+        noErrors();
+    }
+
+    [Fact]
+    public void theDragonsThreeWayChoiceStaysOrFliesToItsStage()
+    {
+        Play.startAt(sceneName.forest, stageName.forest7, () =>
+        {
+            talker<talkDragonForest7, Hoyeon_onDragon>(stageName.forest7, "dragon7").choiceUIObj = Play.choicePrefab("up", "down", "stay");
+            talker<talkDragonForest8, Hoyeon_onDragon>(stageName.forest8, "dragon8").choiceUIObj = Play.choicePrefab("forest7", "forest4", "stay");
+        }, "opening");
+        Assert.Equal("Dragon: Where shall we fly? (Up to the clouds / Down to the forest / Stay here)", untilChoice("dragon7"));
+        Play.click("stay");
+        PlayerLoop.run(1f);
+        Assert.Equal("active", Play.state());
+        Assert.Equal(stageName.forest7, Play.get<StageManager>().getCurrStageName());
+
+        untilChoice("dragon7");
+        Play.click("up");
+        PlayerLoop.run(8f);
+        Assert.Equal(stageName.forest8, Play.get<StageManager>().getCurrStageName());
+        Assert.Equal("active", Play.state());
+
+        untilChoice("dragon8");
+        Play.click("forest4");
+        PlayerLoop.run(8f);
+        Assert.Equal(stageName.forest4, Play.get<StageManager>().getCurrStageName());
+        Assert.Equal("active", Play.state());
+        noErrors();
+    }
+
+    [Fact]
+    public void theDragonTakesThePeachThenYesRidesToForest7()
+    {
+        Play.startAt(sceneName.forest, stageName.forest4, () =>
+        {
+            GameObject dragon = talker<givePeachDragonEvent, Dragon>(stageName.forest4, "dragon").gameObject;
+            talkDragonAfterPeachEvent ride = dragon.AddComponent<talkDragonAfterPeachEvent>();
+            ride.hoyeon = Play.player();
+            ride.choiceUIObj = Play.choicePrefab("yes", "no");
+            ride.cutsceneObj = Play.cutscenePrefab(5f);
+        }, "opening", "firstTalkDragon", "getPeach");
+        List<string> seen = talk("dragon");
+        Assert.Equal("[peach]", seen[0]);
+        Assert.Equal("Hoyeon: Here, Dragon! I brought you a peach.", seen[1]);
+        Assert.Equal(4, seen.Count);
+        Assert.True(Play.trigger("givePeachDragon"));
+        Assert.Equal("active", Play.state());
+
+        Assert.Equal("Dragon: Shall we fly up into the sky? (Yes / No)", untilChoice("dragon"));
+        Play.click("yes");
+        PlayerLoop.run(3f);
+        Assert.NotNull(Play.find("cutscene(Clone)"));
+        Assert.Equal(5, Play.get<EffectManager>().currBgm);
+        PlayerLoop.run(12f);
+        Assert.Equal(stageName.forest7, Play.get<StageManager>().getCurrStageName());
+        Assert.Equal("active", Play.state());
+        noErrors();
+    }
+
+    [Fact]
+    public void theThreadBottlesYesLeadsBackToForest11()
+    {
+        Play.startAt(sceneName.darkness, stageName.darkness6, () =>
+        {
+            if (stage(stageName.forest11) != null)
+                stage(stageName.forest11).GetComponent<stage24_forest11>().lineObj = BootScene.child(Play.player(), "line");
+            else
+                Play.eventObject<talkThreadBottle>(stageName.darkness6, "bottle").choiceUIObj = Play.choicePrefab("yes", "no");
+        }, "opening");
+        Assert.Equal("Hoyeon: A bottle with a glowing thread. Follow it back to the forest? (Yes / No)", untilChoice("bottle"));
+        Play.click("yes");
+        PlayerLoop.run(12f);
+        Assert.Equal(sceneName.forest, Play.get<SceneControlManager>().currSceneName);
+        Assert.Equal(stageName.forest11, Play.get<StageManager>().getCurrStageName());
+        Assert.Equal("active", Play.state());
+        noErrors();
+    }
+
+    [Fact]
+    public void theLastChoicesYesGoesToHeaven3AndTheEndingBegins()
+    {
+        Play.startAt(sceneName.heaven, stageName.heaven2, () =>
+        {
+            stage32_heaven2 heaven2 = stage(stageName.heaven2).GetComponent<stage32_heaven2>();
+            heaven2.camera = BootScene.child(Play.player(), "camera");
+            heaven2.hoyeon = Play.player().GetComponent<Hoyeon>();
+            stage33_heaven3 heaven3 = stage(stageName.heaven3).GetComponent<stage33_heaven3>();
+            heaven3.hoyeon = heaven2.hoyeon;
+            ending ending = Play.eventObject<ending>(stageName.heaven3, "ending");
+            ending.cutsceneObj = Play.cutscenePrefab(5f);
+            ending.flowerObj = BootScene.child(Play.player(), "flower", false);
+            heaven3.endingEvent = ending;
+            Play.eventObject<lastChoice>(stageName.heaven2, "flowerBed").choiceUIObj = Play.choicePrefab("yes", "no");
+        }, "opening", "firstEnterHeaven2", "thirdTalkRabbit1Heaven", "talkRabbit2Heaven", "talkRabbit3Heaven");
+        Assert.Equal("Hoyeon: Shall I plant my flower here, forever? (Yes / No)", untilChoice("flowerBed"));
+        Play.click("no");
+        PlayerLoop.run(1f);
+        Assert.Equal("active", Play.state());
+        Assert.Equal("Hoyeon_blossom_idle", anim("Hoyeon"));
+
+        untilChoice("flowerBed");
+        Play.click("yes");
+        PlayerLoop.run(12f);
+        Assert.Equal(stageName.heaven3, Play.get<StageManager>().getCurrStageName());
+        Assert.Equal(20, Play.get<EffectManager>().currBgm);
+        Assert.Equal("Hoyeon_blossom_stand", anim("Hoyeon"));
         noErrors();
     }
 }

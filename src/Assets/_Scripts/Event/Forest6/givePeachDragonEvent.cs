@@ -23,6 +23,7 @@ public class givePeachDragonEvent : EventEditor
 
     public override IEnumerator eventCoroutine()
     {
+        loadFadeScreen();
         yield return StartCoroutine(uiManager.showImageUICoroutine("peach"));
         hoyeonController.startTalk();
         yield return startDialogue(0);

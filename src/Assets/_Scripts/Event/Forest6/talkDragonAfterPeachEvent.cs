@@ -41,6 +41,7 @@ public class talkDragonAfterPeachEvent : CutsceneEventEditor
     }
     public override IEnumerator eventCoroutine()
     {
+        loadFadeScreen();
         dragon.Talk();
 
         yield return startDialogue(0);
