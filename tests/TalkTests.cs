@@ -399,4 +399,70 @@ public class TalkTests
         Assert.Equal("Hoyeon_blossom_stand", anim("Hoyeon"));
         noErrors();
     }
+
+    [Fact]
+    public void theTownMapTalksOrOpensTheGalleryFromItsStageManager()
+    {
+        Play.startAt(sceneName.town, stageName.town2_1, () => Play.eventObject<town2Artifact3>(stageName.town2_1, "map"), "opening");
+        UnityEngine.Random.generator = new System.Random(5);
+        List<string> lines = new List<string>();
+        for (int i = 0; i < 10 && Play.get<StageManager>().getCurrStageName() == stageName.town2_1; i++)
+        {
+            lines.AddRange(talk("map"));
+            PlayerLoop.run(4f);
+        }
+        Assert.Equal(stageName.town2_gallery, Play.get<StageManager>().getCurrStageName());
+        Assert.Contains(": A faded map of the town. A gallery door is drawn on it.", lines);
+        Assert.Equal("active", Play.state());
+        noErrors();
+    }
+
+    [Fact]
+    public void deathSendsHoyeonBackToDarkness6()
+    {
+        Play.startAt(sceneName.darkness, stageName.darkness7, () => Play.eventObject<talkDeath>(stageName.darkness7, "death"), "opening", "fifthTalkDeath");
+        Assert.Equal("Death: Go now, child of the flower.", talk("death").Single());
+        PlayerLoop.run(4f);
+        Assert.Equal(stageName.darkness6, Play.get<StageManager>().getCurrStageName());
+        Assert.Equal("active", Play.state());
+        noErrors();
+    }
+
+    [Fact]
+    public void theTownRabbitJoinsWhenTownLoadsAndYesRidesBackToForest5()
+    {
+        Play.startAt(sceneName.town, stageName.town1, () =>
+        {
+            if (stage(stageName.town1) == null)
+            {
+                GameObject rabbit = Play.place(stageName.forest5, "forestRabbit");
+                rabbit.AddComponent<Animator>();
+                stage(stageName.forest5).GetComponent<stage8_forest5>().rabbit = rabbit.AddComponent<Rabbit>();
+                return;
+            }
+            talkRabbitTown1 talk = talker<talkRabbitTown1, Rabbit_town>(stageName.town1, "rabbit");
+            talk.choiceUIObj = Play.choicePrefab("yes", "no");
+            talk.cutsceneObj = Play.cutscenePrefab(6f);
+        }, "opening", "rabbitActivate");
+        noErrors();
+        Assert.Equal("Rabbit: Shall I take you back to the forest? (Yes / No)", untilChoice("rabbit"));
+        Play.click("yes");
+        PlayerLoop.run(20f);
+        Assert.Equal(sceneName.forest, Play.get<SceneControlManager>().currSceneName);
+        Assert.Equal(stageName.forest5, Play.get<StageManager>().getCurrStageName());
+        Assert.Equal("active", Play.state());
+        noErrors();
+    }
+
+    [Fact]
+    public void thePeachIsPickedWithAFadeAndItsImage()
+    {
+        Play.startAt(sceneName.forest, stageName.forest6, () => Play.eventObject<getPeachEvent>(stageName.forest6, "peach"), "opening", "peachOnGround");
+        List<string> seen = talk("peach");
+        Assert.Equal(new[] { "Hoyeon: A peach fell on the ground! I'll take it.", "[peach]" }, seen);
+        Assert.True(Play.trigger("getPeach"));
+        Assert.Null(Play.find("peach").GetComponent<SpriteRenderer>());
+        Assert.Equal("active", Play.state());
+        noErrors();
+    }
 }

@@ -8,6 +8,7 @@ public class talkDeath : SimpleDialogueEventEditor {
 	// Use this for initialization
 	void Start () {
 		this.setEventId(189);
+		loadManagers();
 		stageManager = GM.GetComponent<StageManager> ();
 	}
 	

@@ -7,6 +7,7 @@ public class getPeachEvent : EventEditor
     private void Start()
     {
         setEventId(26);
+        loadManagers();
         loadFadeScreen();
     }
 

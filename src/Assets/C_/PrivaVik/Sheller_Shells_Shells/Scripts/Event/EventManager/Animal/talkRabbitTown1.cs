@@ -21,6 +21,7 @@ public class talkRabbitTown1 : CutsceneEventEditor {
     void Start() {
 
         setEventId(70);
+        loadManagers();
         initiateEvent();
     }
 

@@ -9,6 +9,7 @@ public class town2Artifact3 : EventEditor {
     void Start() {
 
         setEventId(77);
+        loadManagers();
         stageManager = GM.GetComponent<StageManager>();
     }
 
