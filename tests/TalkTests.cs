@@ -19,13 +19,58 @@ public class TalkTests
 
     static string anim(string name) => Play.find(name).GetComponent<Animator>().state;
 
+    // clicks the object and keys through what comes, as a player reads it: each line, and each [image]
+    static List<string> talk(string name)
+    {
+        var seen = new List<string>();
+        Play.click(name);
+        for (float t = 0; t < 90f && Play.state() != "active"; t += 0.5f)
+        {
+            PlayerLoop.run(0.5f);
+            GameObject image = Play.find("imageUI");
+            string now = image != null ? "[" + image.GetComponentsInChildren<ItemImage>().First().itemName + "]" : Play.dialogue();
+            if (now == null)
+                continue;
+            PlayerLoop.pressKey();
+            if (image == null)
+                now = Play.dialogue();
+            if (now != null && seen.LastOrDefault() != now)
+                seen.Add(now);
+        }
+        PlayerLoop.run(1f);
+        return seen;
+    }
+
+    static GameObject stage(stageName name) => Scenes.find(GameObject.FindGameObjectWithTag("stageObject"), name.ToString());
+
+    // clicks the object and keys through its lines until its choice is up; the last line
+    static string untilChoice(string name)
+    {
+        string line = null;
+        Play.click(name);
+        for (float t = 0; t < 20f && Play.find("choice(Clone)") == null; t += 0.5f)
+        {
+            PlayerLoop.run(0.5f);
+            if (Play.dialogue() != null)
+            {
+                PlayerLoop.pressKey();
+                line = Play.dialogue() ?? line;
+            }
+        }
+        Assert.NotNull(Play.find("choice(Clone)"));
+        return line;
+    }
+
     [Fact]
     public void plainTalkShowsItsLineThenBothIdleAndPlayResumes()
     {
         Play.startAt(sceneName.forest, stageName.forest6, () => talker<talkCloudEvent, Cloud>(stageName.forest6, "cloud"), "opening", "firstTalkCloud");
+        PlayerLoop.hover(Play.find("cloud"));
+        Assert.Equal("clickable", Cursor.current.name);
         Play.click("cloud");
         PlayerLoop.run(1f);
         Assert.Equal("inDialogue", Play.state());
+        Assert.False(PlayerLoop.click(Play.find("cloud")));
         Assert.Equal("cloudGod_talk", anim("cloud"));
         Assert.Equal("Hoyeon_stand", anim("Hoyeon"));
         PlayerLoop.pressKey();
@@ -96,30 +141,6 @@ public class TalkTests
         Assert.Equal("Hoyeon_idle", anim("Hoyeon"));
         noErrors();
     }
-
-    // clicks the object and keys through what comes, as a player reads it: each line, and each [image]
-    static List<string> talk(string name)
-    {
-        var seen = new List<string>();
-        Play.click(name);
-        for (float t = 0; t < 90f && Play.state() != "active"; t += 0.5f)
-        {
-            PlayerLoop.run(0.5f);
-            GameObject image = Play.find("imageUI");
-            string now = image != null ? "[" + image.GetComponentsInChildren<ItemImage>().First().itemName + "]" : Play.dialogue();
-            if (now == null)
-                continue;
-            PlayerLoop.pressKey();
-            if (image == null)
-                now = Play.dialogue();
-            if (now != null && seen.LastOrDefault() != now)
-                seen.Add(now);
-        }
-        PlayerLoop.run(1f);
-        return seen;
-    }
-
-    static GameObject stage(stageName name) => Scenes.find(GameObject.FindGameObjectWithTag("stageObject"), name.ToString());
 
     [Fact]
     public void theConditionsPickTheRabbitsTalkAndItsResultsMoveTheChainOn()
@@ -240,24 +261,6 @@ public class TalkTests
         Assert.Equal("active", Play.state());
         Assert.Equal("Hoyeon_idle", anim("Hoyeon"));
         noErrors();
-    }
-
-    // clicks the object and keys through its lines until its choice is up; the last line
-    static string untilChoice(string name)
-    {
-        string line = null;
-        Play.click(name);
-        for (float t = 0; t < 20f && Play.find("choice(Clone)") == null; t += 0.5f)
-        {
-            PlayerLoop.run(0.5f);
-            if (Play.dialogue() != null)
-            {
-                PlayerLoop.pressKey();
-                line = Play.dialogue() ?? line;
-            }
-        }
-        Assert.NotNull(Play.find("choice(Clone)"));
-        return line;
     }
 
     [Fact]
