@@ -8,7 +8,8 @@ public class talkDeath : SimpleDialogueEventEditor {
 	// Use this for initialization
 	void Start () {
 		this.setEventId(189);
-		stageManager = GameObject.FindGameObjectWithTag ("gameManager").GetComponent<StageManager> ();
+		loadManagers();
+		stageManager = GM.GetComponent<StageManager> ();
 	}
 	
 	void OnMouseDown () {

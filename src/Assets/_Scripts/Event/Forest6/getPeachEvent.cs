@@ -7,6 +7,8 @@ public class getPeachEvent : EventEditor
     private void Start()
     {
         setEventId(26);
+        loadManagers();
+        loadFadeScreen();
     }
 
     void OnMouseDown()
@@ -20,7 +22,6 @@ public class getPeachEvent : EventEditor
 
     public override IEnumerator eventCoroutine()
     {
-        loadFadeScreen();
         yield return startDialogue(0);
         fadeScreen.fadeOut(0.8f);
         yield return new WaitForSeconds(0.4f);
