@@ -88,6 +88,13 @@ public static class Play
 
     public static GameObject player() => find("Hoyeon");
 
+    // a stage of the loaded scene, active or not
+    public static T stage<T>(stageName name)
+    {
+        GameObject stage = Scenes.find(GameObject.FindGameObjectWithTag("stageObject"), name.ToString());
+        return stage == null ? default : stage.GetComponent<T>();
+    }
+
     // an event of a stage as the scene holds it: its collider, animator and sprite, the player
     public static T eventObject<T>(stageName stage, string name) where T : EventEditor, new()
     {

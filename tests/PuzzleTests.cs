@@ -5,8 +5,6 @@ using Xunit;
 // The puzzles of issue 7, each built in its stage as the scene holds it, then clicked and answered as a player would.
 public class PuzzleTests
 {
-    static T stage<T>(stageName name) => Scenes.find(GameObject.FindGameObjectWithTag("stageObject"), name.ToString()).GetComponent<T>();
-
     // an object of a stage with its collider, animator and sprite
     static GameObject thing(stageName stage, string name, string tag = "Untagged")
     {
@@ -108,7 +106,7 @@ public class PuzzleTests
         Play.startAt(sceneName.forest, stageName.forest3_2, () =>
         {
             obj = duck<crossRiverL2R_2, crossRiverR2L_2>(stageName.forest3_2);
-            stage<stage25_forest3_2>(stageName.forest3_2).duckObj = obj;
+            Play.stage<stage25_forest3_2>(stageName.forest3_2).duckObj = obj;
         }, "opening", "firstTalkDuckAfterBaby", "forest3Right");
         Vector3 start = Play.player().transform.position;
         cross("no");
@@ -174,11 +172,11 @@ public class PuzzleTests
             bell.ringObj = ring;
         }
 
-        stage31_heaven1 heaven = stage<stage31_heaven1>(s);
+        stage31_heaven1 heaven = Play.stage<stage31_heaven1>(s);
         heaven.lastDoor = logic.lastDoor;
         heaven.logic = logic;
         heaven.hoyeon = Play.player().GetComponent<Hoyeon>();
-        stage32_heaven2 heaven2 = stage<stage32_heaven2>(stageName.heaven2);
+        stage32_heaven2 heaven2 = Play.stage<stage32_heaven2>(stageName.heaven2);
         heaven2.camera = camera;
         heaven2.hoyeon = heaven.hoyeon;
         return logic;
@@ -230,7 +228,7 @@ public class PuzzleTests
         GameObject obj = thing(stageName.forest10, "tiger", "event");
         Tiger tiger = obj.AddComponent<Tiger>();
         tiger.tail = BootScene.child(obj, "tail", true, typeof(Animator));
-        stage<stage24_forest10>(stageName.forest10).tiger = tiger;
+        Play.stage<stage24_forest10>(stageName.forest10).tiger = tiger;
         add<firstStartTigerQuiz>(obj).magpieObj = thing(stageName.forest10, "magpie");
         Play.find("magpie").AddComponent<Magpie_forest>();
         add<tigerQuiz1>(obj).choiceUIObj = Play.choicePrefab("a1", "a2", "a3");
@@ -355,7 +353,7 @@ public class PuzzleTests
         peach peach = peachObj.AddComponent<peach>();
         peach.peachGroundObj = thing(s, "peachGround", "event");
         add<getPeachEvent>(peach.peachGroundObj);
-        stage6_forest3 forest3 = stage<stage6_forest3>(s);
+        stage6_forest3 forest3 = Play.stage<stage6_forest3>(s);
         forest3.peachGroundObj = peach.peachGroundObj;
         forest3.duckObj = duckObj;
         forest3.monkeyObj = obj;
@@ -437,7 +435,7 @@ public class PuzzleTests
         GameObject mask = null;
         Play.startAt(sceneName.darkness, stageName.darkness2, () =>
         {
-            mask = stage<stage28_dark2>(stageName.darkness2).darkObj = Play.place(stageName.darkness2, "darkMask", "Untagged");
+            mask = Play.stage<stage28_dark2>(stageName.darkness2).darkObj = Play.place(stageName.darkness2, "darkMask", "Untagged");
             add<lightOn>(thing(stageName.darkness2, "light", "event")).maskObj = mask;
         }, "opening");
         Assert.True(mask.activeSelf);
@@ -454,7 +452,7 @@ public class PuzzleTests
     static GameObject buddha()
     {
         stageName s = stageName.darkness4;
-        stage29_dark4 dark4 = stage<stage29_dark4>(s);
+        stage29_dark4 dark4 = Play.stage<stage29_dark4>(s);
         dark4.budahOff = thing(s, "budahOff");
         dark4.budahOff.AddComponent<DoubleBudah>().flowerAnim = BootScene.child(dark4.budahOff, "flower", true, typeof(Animator)).GetComponent<Animator>();
         dark4.budahOn = thing(s, "budahOn");
@@ -521,7 +519,7 @@ public class PuzzleTests
         Play.startAt(sceneName.darkness, stageName.darkness5, () =>
         {
             GameObject obj = thing(stageName.darkness5, "LKD", "event");
-            lkd = stage<stage30_dark5>(stageName.darkness5).lkd = obj.AddComponent<LKD>();
+            lkd = Play.stage<stage30_dark5>(stageName.darkness5).lkd = obj.AddComponent<LKD>();
             lkd.LKD_block = thing(stageName.darkness5, "LKDblock").GetComponent<BoxCollider2D>();
             add<secondTalkLKD>(obj);
             add<LKDclose1>(obj);

@@ -16,9 +16,6 @@ public class StageTests
 
     static void noErrors() => Assert.True(PlayerLoop.exceptions.Count == 0, string.Join("\n", PlayerLoop.exceptions));
 
-    static T stage<T>(stageName stage) where T : stageEditor =>
-        Scenes.find(GameObject.FindGameObjectWithTag("stageObject"), stage.ToString()).GetComponent<T>();
-
     // a thing of a stage that a stage script names: its animator, sprite and collider
     static T thing<T>(stageName stage, string name) where T : MonoBehaviour, new()
     {
@@ -30,7 +27,7 @@ public class StageTests
     }
 
     static void forest1() =>
-        stage<stage4_forest1>(stageName.forest1).firstEnterForest = Play.eventObject<firstEnterForestEvent>(stageName.forest1, "firstEnterForest").gameObject;
+        Play.stage<stage4_forest1>(stageName.forest1).firstEnterForest = Play.eventObject<firstEnterForestEvent>(stageName.forest1, "firstEnterForest").gameObject;
 
     // starts at the stage with these triggers, clicks its portal and tells where play goes on
     static stageName through<T>(sceneName scene, stageName from, stageName next, System.Action build, params string[] triggers) where T : moveStage, new()
@@ -109,7 +106,7 @@ public class StageTests
     [Fact]
     public void stagesBlockTheirPortalsUntilTheTriggersThatOpenThem()
     {
-        System.Action pond3 = () => stage<stage3_pond3>(stageName.pond3).lantern = thing<Lantern>(stageName.pond3, "lantern");
+        System.Action pond3 = () => Play.stage<stage3_pond3>(stageName.pond3).lantern = thing<Lantern>(stageName.pond3, "lantern");
         Assert.Equal(stageName.pond3, through<moveStagePond3>(sceneName.pond, stageName.pond3, stageName.pond2, pond3, "opening", "lanternActivate"));
         Assert.Equal(stageName.pond2, through<moveStagePond3>(sceneName.pond, stageName.pond3, stageName.pond2, pond3, "opening", "lanternActivate", "firstEnterForest"));
 
@@ -117,13 +114,13 @@ public class StageTests
         {
             Tiger tiger = thing<Tiger>(stageName.forest10, "tiger");
             tiger.tail = tiger.gameObject;
-            stage<stage24_forest10>(stageName.forest10).tiger = tiger;
-            stage<stage24_forest11>(stageName.forest11).lineObj = Play.place(stageName.forest11, "line", "Untagged");
+            Play.stage<stage24_forest10>(stageName.forest10).tiger = tiger;
+            Play.stage<stage24_forest11>(stageName.forest11).lineObj = Play.place(stageName.forest11, "line", "Untagged");
         };
         Assert.Equal(stageName.forest10, through<moveStageForest10>(sceneName.forest, stageName.forest10, stageName.forest11, forest10, "opening", "firstEnterForest10"));
         Assert.Equal(stageName.forest11, through<moveStageForest10>(sceneName.forest, stageName.forest10, stageName.forest11, forest10, "opening", "firstEnterForest10", "tigerQuizCorrect"));
 
-        System.Action darkness2 = () => stage<stage28_dark2>(stageName.darkness2).darkObj = Play.place(stageName.darkness2, "dark", "Untagged");
+        System.Action darkness2 = () => Play.stage<stage28_dark2>(stageName.darkness2).darkObj = Play.place(stageName.darkness2, "dark", "Untagged");
         Assert.Equal(stageName.darkness2, through<moveStageDark2>(sceneName.darkness, stageName.darkness2, stageName.darkness3, darkness2, "opening"));
         Assert.Equal(stageName.darkness3, through<moveStageDark2>(sceneName.darkness, stageName.darkness2, stageName.darkness3, darkness2, "opening", "lightOn"));
 
@@ -131,7 +128,7 @@ public class StageTests
         {
             LKD lkd = thing<LKD>(stageName.darkness5, "LKD");
             lkd.LKD_block = lkd.GetComponent<BoxCollider2D>();
-            stage<stage30_dark5>(stageName.darkness5).lkd = lkd;
+            Play.stage<stage30_dark5>(stageName.darkness5).lkd = lkd;
         };
         Assert.Equal(stageName.darkness5, through<moveStageDark5>(sceneName.darkness, stageName.darkness5, stageName.darkness6, darkness5, "opening", "secondTalkLKD", "LKDclose2"));
         Assert.Equal(stageName.darkness6, through<moveStageDark5>(sceneName.darkness, stageName.darkness5, stageName.darkness6, darkness5, "opening", "secondTalkLKD", "LKDopen"));
@@ -262,7 +259,7 @@ public class StageTests
             Lantern lantern = thing<Lantern>(stageName.pond3, "lantern");
             lantern.nextScene = sceneName.forest;
             lantern.nextStage = stageName.forest1;
-            stage<stage3_pond3>(stageName.pond3).lantern = lantern;
+            Play.stage<stage3_pond3>(stageName.pond3).lantern = lantern;
             Play.eventObject<lanternActivationEvent>(stageName.pond3, "lotus").lantern = lantern;
         }, "opening", "getDeadFlower");
         Play.click("lantern");
@@ -287,7 +284,7 @@ public class StageTests
             forest11_line line = thing<forest11_line>(stageName.forest11, "line");
             line.nextScene = sceneName.darkness;
             line.nextStage = stageName.darkness1;
-            stage<stage24_forest11>(stageName.forest11).lineObj = line.gameObject;
+            Play.stage<stage24_forest11>(stageName.forest11).lineObj = line.gameObject;
         };
         Play.startAt(sceneName.forest, stageName.forest11, forest11, "opening");
         Assert.Null(Play.find("line"));
@@ -307,7 +304,7 @@ public class StageTests
         Duck duck = null;
         Play.startAt(sceneName.forest, stageName.forest3, () =>
         {
-            stage6_forest3 forest3 = stage<stage6_forest3>(stageName.forest3);
+            stage6_forest3 forest3 = Play.stage<stage6_forest3>(stageName.forest3);
             duck = thing<Duck>(stageName.forest3, "duck");
             duck.shadow = Play.place(stageName.forest3, "shadow", "Untagged");
             duck.shadow.AddComponent<SpriteRenderer>();
@@ -333,7 +330,7 @@ public class StageTests
 
     static void darkness4()
     {
-        stage29_dark4 dark4 = stage<stage29_dark4>(stageName.darkness4);
+        stage29_dark4 dark4 = Play.stage<stage29_dark4>(stageName.darkness4);
         DoubleBudah off = thing<DoubleBudah>(stageName.darkness4, "budahOff");
         off.flowerAnim = off.GetComponent<Animator>();
         dark4.budahOff = off.gameObject;
@@ -374,7 +371,7 @@ public class StageTests
     {
         Play.startAt(sceneName.darkness, stageName.darkness2, () =>
         {
-            stage<stage28_dark2>(stageName.darkness2).darkObj = Play.place(stageName.darkness2, "dark", "Untagged");
+            Play.stage<stage28_dark2>(stageName.darkness2).darkObj = Play.place(stageName.darkness2, "dark", "Untagged");
             portal<moveStage>(stageName.darkness2, "toDarkness1", stageName.darkness1);
             portal<moveStageDark2>(stageName.darkness2, "toDarkness3", stageName.darkness3);
             Play.eventObject<treeDarkness2>(stageName.darkness2, "tree");
@@ -409,7 +406,7 @@ public class StageTests
 
         Play.startAt(sceneName.pond, stageName.pond3, () =>
         {
-            stage<stage3_pond3>(stageName.pond3).lantern = thing<Lantern>(stageName.pond3, "lantern");
+            Play.stage<stage3_pond3>(stageName.pond3).lantern = thing<Lantern>(stageName.pond3, "lantern");
             portal<moveStagePond3>(stageName.pond3, "cave", stageName.pond2);
         }, "opening", "lanternActivate");
         Play.get<TriggerManager>().getTriggerData("firstEnterForest").flag = true;

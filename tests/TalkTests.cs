@@ -41,8 +41,6 @@ public class TalkTests
         return seen;
     }
 
-    static GameObject stage(stageName name) => Scenes.find(GameObject.FindGameObjectWithTag("stageObject"), name.ToString());
-
     // clicks the object and keys through its lines until its choice is up; the last line
     static string untilChoice(string name)
     {
@@ -148,7 +146,7 @@ public class TalkTests
         Play.startAt(sceneName.forest, stageName.forest5, () =>
         {
             GameObject rabbit = talker<firstTalkRabbitEvent, Rabbit>(stageName.forest5, "rabbit").gameObject;
-            stage(stageName.forest5).GetComponent<stage8_forest5>().rabbit = rabbit.GetComponent<Rabbit>();
+            Play.stage<stage8_forest5>(stageName.forest5).rabbit = rabbit.GetComponent<Rabbit>();
             rabbit.AddComponent<talkRabbitBeforeSockEvent>().hoyeon = Play.player();
             rabbit.AddComponent<talkRabbitAfterSockEvent>().hoyeon = Play.player();
         }, "opening");
@@ -172,7 +170,7 @@ public class TalkTests
         GameObject moveDark1 = null;
         Play.startAt(sceneName.forest, stageName.forest11, () =>
         {
-            stage(stageName.forest11).GetComponent<stage24_forest11>().lineObj = BootScene.child(Play.player(), "line");
+            Play.stage<stage24_forest11>(stageName.forest11).lineObj = BootScene.child(Play.player(), "line");
             GameObject cheonchu = talker<firstTalkCheonchu, Cheonchu>(stageName.forest11, "cheonchu").gameObject;
             BootScene.sound(cheonchu, "magicSE");
             cheonchuActivation activation = cheonchu.AddComponent<cheonchuActivation>();
@@ -227,7 +225,7 @@ public class TalkTests
             talkSockGetBellEvent sock = talker<talkSockGetBellEvent, Sock>(stageName.forest6, "sock");
             BootScene.sound(sock.gameObject, "getBellSE");
             sock.cloudObj = cloud = BootScene.child(Play.player(), "cloud", false);
-            stage(stageName.forest6).GetComponent<stage9_forest6>().cloudObj = cloud;
+            Play.stage<stage9_forest6>(stageName.forest6).cloudObj = cloud;
         }, "opening", "getCloud");
         List<string> seen = talk("sock");
         Assert.Equal(new[] { "[cloud]", "[bell]" }, seen.Where(s => s.StartsWith("[")));
@@ -269,10 +267,10 @@ public class TalkTests
         talkRabbitEvent talk = null;
         Play.startAt(sceneName.forest, stageName.forest5, () =>
         {
-            if (stage(stageName.forest5) == null)
+            if (Play.stage<Transform>(stageName.forest5) == null)
                 return;
             talk = talker<talkRabbitEvent, Rabbit>(stageName.forest5, "rabbit");
-            stage(stageName.forest5).GetComponent<stage8_forest5>().rabbit = talk.GetComponent<Rabbit>();
+            Play.stage<stage8_forest5>(stageName.forest5).rabbit = talk.GetComponent<Rabbit>();
             talk.choiceUIObj = Play.choicePrefab("yes", "no");
             talk.cutsceneObj = Play.cutscenePrefab(6f);
             talk.cutsceneObj2 = Play.cutscenePrefab(6f);
@@ -358,8 +356,8 @@ public class TalkTests
     {
         Play.startAt(sceneName.darkness, stageName.darkness6, () =>
         {
-            if (stage(stageName.forest11) != null)
-                stage(stageName.forest11).GetComponent<stage24_forest11>().lineObj = BootScene.child(Play.player(), "line");
+            if (Play.stage<Transform>(stageName.forest11) != null)
+                Play.stage<stage24_forest11>(stageName.forest11).lineObj = BootScene.child(Play.player(), "line");
             else
                 Play.eventObject<talkThreadBottle>(stageName.darkness6, "bottle").choiceUIObj = Play.choicePrefab("yes", "no");
         }, "opening");
@@ -377,10 +375,10 @@ public class TalkTests
     {
         Play.startAt(sceneName.heaven, stageName.heaven2, () =>
         {
-            stage32_heaven2 heaven2 = stage(stageName.heaven2).GetComponent<stage32_heaven2>();
+            stage32_heaven2 heaven2 = Play.stage<stage32_heaven2>(stageName.heaven2);
             heaven2.camera = BootScene.child(Play.player(), "camera");
             heaven2.hoyeon = Play.player().GetComponent<Hoyeon>();
-            stage33_heaven3 heaven3 = stage(stageName.heaven3).GetComponent<stage33_heaven3>();
+            stage33_heaven3 heaven3 = Play.stage<stage33_heaven3>(stageName.heaven3);
             heaven3.hoyeon = heaven2.hoyeon;
             ending ending = Play.eventObject<ending>(stageName.heaven3, "ending");
             ending.cutsceneObj = Play.cutscenePrefab(5f);
@@ -436,11 +434,11 @@ public class TalkTests
     {
         Play.startAt(sceneName.town, stageName.town1, () =>
         {
-            if (stage(stageName.town1) == null)
+            if (Play.stage<Transform>(stageName.town1) == null)
             {
                 GameObject rabbit = Play.place(stageName.forest5, "forestRabbit");
                 rabbit.AddComponent<Animator>();
-                stage(stageName.forest5).GetComponent<stage8_forest5>().rabbit = rabbit.AddComponent<Rabbit>();
+                Play.stage<stage8_forest5>(stageName.forest5).rabbit = rabbit.AddComponent<Rabbit>();
                 return;
             }
             talkRabbitTown1 talk = talker<talkRabbitTown1, Rabbit_town>(stageName.town1, "rabbit");
