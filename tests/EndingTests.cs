@@ -159,6 +159,7 @@ public class EndingTests
 
         PlayerLoop.run(2.5f);
         Assert.True(fish.helloFishSE2.isPlaying);
+        Assert.Null(Play.find("dialogueUI"));
         Assert.Equal("active", Play.state());
         Assert.Equal("Hoyeon_idle", Play.player().GetComponent<Animator>().state);
         Assert.False(Play.trigger("fishDead"));

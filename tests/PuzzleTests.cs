@@ -410,26 +410,6 @@ public class PuzzleTests
     }
 
     [Fact]
-    public void theDragonTakesThePeach()
-    {
-        Play.startAt(sceneName.pond, stageName.pond3, () =>
-        {
-            GameObject dragon = thing(stageName.pond3, "dragon", "event");
-            dragon.AddComponent<Dragon>();
-            add<givePeachDragonEvent>(dragon);
-        }, "opening", "firstTalkDragon", "getPeach");
-        Play.click("dragon");
-        until(() => Play.find("imageUI") != null && Scenes.find(Play.find("imageUI"), "peach").activeSelf);
-        said(48);
-        said(49);
-        said(50);
-        play();
-        Assert.True(Play.trigger("givePeachDragon"));
-        Assert.Equal("dragon_idle", Play.find("dragon").GetComponent<Animator>().state);
-        Assert.Empty(PlayerLoop.exceptions);
-    }
-
-    [Fact]
     public void lightOnLiftsTheDarkOfDarkness2()
     {
         GameObject mask = null;

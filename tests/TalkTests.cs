@@ -113,34 +113,6 @@ public class TalkTests
     }
 
     [Fact]
-    public void helloFishShowsARandomLineThatEndsByItself()
-    {
-        helloFishEvent fish = null;
-        Play.startAt(sceneName.pond, stageName.pond2, () =>
-        {
-            fish = Play.eventObject<helloFishEvent>(stageName.pond2, "bubble");
-            fish.gameObject.AddComponent<bubble>();
-            fish.gameObject.AddComponent<byeFishEvent>();
-            fish.helloFish = BootScene.prefab("helloFish");
-            fish.helloFishSE1 = BootScene.sound(fish.gameObject, "helloFishSE1");
-            fish.helloFishSE2 = BootScene.sound(fish.gameObject, "helloFishSE2");
-        }, "opening");
-        UnityEngine.Random.generator = new System.Random(2);
-        Play.click("bubble");
-        PlayerLoop.run(0.5f);
-        Assert.Equal("inEvent", Play.state());
-        PlayerLoop.run(1.5f);
-        Assert.Contains(Play.dialogue(), new[] { "Fish: Blub!", "Hoyeon: Hello, little fish!", "Fish: Blub blub?" });
-        Assert.NotNull(Play.find("helloFish(Clone)"));
-        Assert.True(fish.helloFishSE2.isPlaying);
-        PlayerLoop.run(3f);
-        Assert.Null(Play.find("dialogueUI"));
-        Assert.Equal("active", Play.state());
-        Assert.Equal("Hoyeon_idle", anim("Hoyeon"));
-        noErrors();
-    }
-
-    [Fact]
     public void theConditionsPickTheRabbitsTalkAndItsResultsMoveTheChainOn()
     {
         Play.startAt(sceneName.forest, stageName.forest5, () =>

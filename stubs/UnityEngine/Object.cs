@@ -262,7 +262,7 @@ namespace UnityEngine
         private float resumeAt = -1f;
         private Coroutine waitingFor;
         private int resumeFrame;
-        internal bool done;
+        internal bool done, failed;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
@@ -277,7 +277,7 @@ namespace UnityEngine
         }
 
         internal bool ready() =>
-            !done && Time.frameCount >= resumeFrame && Time.time >= resumeAt - 1e-4f && (waitingFor == null || waitingFor.done);
+            !done && Time.frameCount >= resumeFrame && Time.time >= resumeAt - 1e-4f && (waitingFor == null || (waitingFor.done && !waitingFor.failed));
 
         // runs the coroutine up to its next yield
         internal void step()
@@ -290,7 +290,7 @@ namespace UnityEngine
                 IEnumerator top = stack.Peek();
                 bool more;
                 try { more = top.MoveNext(); }
-                catch (Exception e) { PlayerLoop.logException(e); stop(); return; }
+                catch (Exception e) { PlayerLoop.logException(e); failed = true; stop(); return; }
                 if (!more)
                 {
                     stack.Pop();
@@ -298,7 +298,7 @@ namespace UnityEngine
                 }
                 object y = top.Current;
                 if (y is IEnumerator nested) { stack.Push(nested); continue; }
-                if (y is Coroutine c) { if (c.done) continue; waitingFor = c; resumeFrame = Time.frameCount; return; }
+                if (y is Coroutine c) { if (c.done && !c.failed) continue; waitingFor = c; resumeFrame = Time.frameCount; return; }
                 if (y is WaitForSeconds w) { resumeAt = Time.time + w.seconds; resumeFrame = Time.frameCount + 1; return; }
                 resumeFrame = Time.frameCount + 1;
                 return;
