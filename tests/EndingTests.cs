@@ -100,7 +100,7 @@ public class EndingTests
         Assert.Null(Play.find("CutsceneEnding(Clone)"));
         Assert.NotNull(Play.find("titleUI"));
         Assert.Equal(0, Play.get<EffectManager>().currBgm);
-        Assert.Empty(PlayerLoop.exceptions);
+        Play.noErrors();
     }
 
     [Fact]

@@ -52,6 +52,9 @@ public static class Play
 
     public static T get<T>() => gm.GetComponent<T>();
 
+    // nothing the game's scripts ran threw
+    public static void noErrors() => Assert.True(PlayerLoop.exceptions.Count == 0, string.Join("\n", PlayerLoop.exceptions));
+
     public static string state() =>
         typeof(GameManager).GetField("gameState", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(get<GameManager>()).ToString();
 

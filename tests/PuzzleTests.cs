@@ -96,7 +96,7 @@ public class PuzzleTests
         Assert.True(Play.player().GetComponent<SpriteRenderer>().flipX);
         Assert.False(obj.GetComponent<SpriteRenderer>().flipX);
         Assert.True(!blockMoveStage.forest3_blockL && blockMoveStage.forest3_blockR);
-        Assert.Empty(PlayerLoop.exceptions);
+        Play.noErrors();
     }
 
     [Fact]
@@ -125,7 +125,7 @@ public class PuzzleTests
         Assert.True(Play.trigger("forest3Right"));
         Assert.Equal(new Vector3(160f, -47.8f, 0f), Play.player().transform.position);
         Assert.False(blockMoveStage.forest3_blockR);
-        Assert.Empty(PlayerLoop.exceptions);
+        Play.noErrors();
     }
 
     // heaven1 as the scene holds it: four floors of doors, six bells, the last door and its four ring lights
@@ -219,7 +219,7 @@ public class PuzzleTests
         Play.click("lastDoor");
         PlayerLoop.run(6f);
         Assert.Equal(stageName.heaven2, Play.get<StageManager>().getCurrStageName());
-        Assert.Empty(PlayerLoop.exceptions);
+        Play.noErrors();
     }
 
     // the tiger of forest10 with its quiz: three three-way choices, right and wrong SEs
@@ -260,7 +260,7 @@ public class PuzzleTests
         Assert.Equal(1, obj.GetComponent<tigerQuizCorrect>().quizRightSE.timesPlayed);
         Assert.Equal("tiger_tail_fold", obj.GetComponent<Tiger>().tail.GetComponent<Animator>().state);
         Assert.False(blockMoveStage.forest10_block);
-        Assert.Empty(PlayerLoop.exceptions);
+        Play.noErrors();
     }
 
     [Fact]
@@ -284,7 +284,7 @@ public class PuzzleTests
         said(270);
         play();
         Assert.Equal(2, obj.GetComponent<tigerQuizWrong>().quizWrongSE.timesPlayed);
-        Assert.Empty(PlayerLoop.exceptions);
+        Play.noErrors();
     }
 
     static Frog frog(string name)
@@ -339,7 +339,7 @@ public class PuzzleTests
         Assert.NotNull(Play.find("cutscene(Clone)"));
         play();
         Assert.Null(Play.find("cutscene(Clone)"));
-        Assert.Empty(PlayerLoop.exceptions);
+        Play.noErrors();
     }
 
     // the monkey of forest3 with its three throws, the peach in the tree and the peach on the ground
@@ -395,7 +395,7 @@ public class PuzzleTests
         play();
         Assert.True(Play.trigger("getPeach"));
         Assert.Null(Play.find("peachGround").GetComponent<SpriteRenderer>());
-        Assert.Empty(PlayerLoop.exceptions);
+        Play.noErrors();
     }
 
     [Fact]
@@ -406,7 +406,7 @@ public class PuzzleTests
         Assert.Equal("peach_water", Play.find("peach").GetComponent<Animator>().state);
         Assert.False(Play.trigger("peachOnGround"));
         Assert.Equal(1, Play.find("monkey").GetComponent<AudioSource>().timesPlayed);
-        Assert.Empty(PlayerLoop.exceptions);
+        Play.noErrors();
     }
 
     [Fact]
@@ -425,7 +425,7 @@ public class PuzzleTests
         Assert.False(blockMoveStage.darkness2_block);
         Assert.True(stage28_dark2.dark2LightOn);
         Assert.True(Play.trigger("lightOn"));
-        Assert.Empty(PlayerLoop.exceptions);
+        Play.noErrors();
     }
 
     // the double Buddha of darkness4: off with its lotus and the left Buddha's talks, on behind it, the camera
@@ -466,7 +466,7 @@ public class PuzzleTests
         play();
         Assert.True(Play.trigger("needLotus"));
         Assert.False(Play.trigger("openHeaven"));
-        Assert.Empty(PlayerLoop.exceptions);
+        Play.noErrors();
     }
 
     [Fact]
@@ -489,7 +489,7 @@ public class PuzzleTests
         Assert.False(Play.find("budahOff").GetComponent<SpriteRenderer>().enabled);
         Assert.Null(Play.find("flower"));
         Assert.Equal(3, Play.get<EffectManager>().currBgm);
-        Assert.Empty(PlayerLoop.exceptions);
+        Play.noErrors();
     }
 
     [Fact]
@@ -528,7 +528,7 @@ public class PuzzleTests
         Assert.Equal("LKD_open", anim.state);
         Assert.False(blockMoveStage.darkness5_block);
         Assert.False(lkd.LKD_block.enabled);
-        Assert.Empty(PlayerLoop.exceptions);
+        Play.noErrors();
     }
 
     [Fact]
@@ -561,6 +561,6 @@ public class PuzzleTests
             clickThrough("toDark7");
             Assert.Equal(stageName.darkness7, stageManager.getCurrStageName());
         }
-        Assert.Empty(PlayerLoop.exceptions);
+        Play.noErrors();
     }
 }

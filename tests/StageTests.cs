@@ -14,8 +14,6 @@ public class StageTests
         return move;
     }
 
-    static void noErrors() => Assert.True(PlayerLoop.exceptions.Count == 0, string.Join("\n", PlayerLoop.exceptions));
-
     // a thing of a stage that a stage script names: its animator, sprite and collider
     static T thing<T>(stageName stage, string name) where T : MonoBehaviour, new()
     {
@@ -35,7 +33,7 @@ public class StageTests
         Play.startAt(scene, from, () => { build(); portal<T>(from, "portal", next); }, triggers);
         Play.click("portal");
         PlayerLoop.run(5f);
-        noErrors();
+        Play.noErrors();
         Assert.Equal("active", Play.state());
         return Play.get<StageManager>().getCurrStageName();
     }
@@ -60,7 +58,7 @@ public class StageTests
         Assert.Null(Play.find("fadeUI"));
         Assert.Equal(6, Play.get<EffectManager>().currBgm);
         Assert.Equal("active", Play.state());
-        noErrors();
+        Play.noErrors();
     }
 
     // forest2's portal with its block event on it, and the shrine
@@ -100,7 +98,7 @@ public class StageTests
         PlayerLoop.run(5f);
         Assert.Equal(stageName.forest4, Play.get<StageManager>().getCurrStageName());
         Assert.Equal("active", Play.state());
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -169,7 +167,7 @@ public class StageTests
         Assert.Equal(stageName.darkness6, next("back6"));
         draw.next = 0;
         Assert.Equal(stageName.darkness7, next("back7"));
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -197,7 +195,7 @@ public class StageTests
         PlayerLoop.run(5f);
         Assert.Equal(stageName.town4, Play.get<StageManager>().getCurrStageName());
         Assert.Equal(9, Play.get<EffectManager>().currBgm);
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -221,7 +219,7 @@ public class StageTests
         Assert.Equal(stageName.town2_1, Play.get<StageManager>().getCurrStageName());
         Assert.Null(Play.find("back"));
         Assert.Equal("active", Play.state());
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -248,7 +246,7 @@ public class StageTests
         Assert.Equal(21, Play.get<EffectManager>().currBgm);
         Assert.True(Play.get<EffectManager>().bgmSource.isPlaying);
         Assert.Equal("active", Play.state());
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -277,7 +275,7 @@ public class StageTests
         Play.talkThrough();
         Assert.True(Play.trigger("firstEnterForest"));
         Assert.False(blockMoveStage.pond3_block);
-        noErrors();
+        Play.noErrors();
 
         System.Action forest11 = () =>
         {
@@ -295,7 +293,7 @@ public class StageTests
         Assert.Equal(sceneName.darkness, Play.get<SceneControlManager>().currSceneName);
         Assert.Equal(stageName.darkness1, Play.get<StageManager>().getCurrStageName());
         Assert.Equal("active", Play.state());
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -325,7 +323,7 @@ public class StageTests
         Play.click("toForest4");
         PlayerLoop.run(5f);
         Assert.Equal(stageName.forest4, Play.get<StageManager>().getCurrStageName());
-        noErrors();
+        Play.noErrors();
     }
 
     static void darkness4()
@@ -363,7 +361,7 @@ public class StageTests
         Assert.Null(Play.find("dialogueUI"));
         Assert.Equal("active", Play.state());
         Assert.Equal(4, Play.get<EffectManager>().currBgm);
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -388,7 +386,7 @@ public class StageTests
         Play.talkThrough();
         PlayerLoop.hover(Play.find("toDarkness3"));
         Assert.Equal("common", Cursor.current.name);
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -415,6 +413,6 @@ public class StageTests
         Play.click("cave");
         PlayerLoop.run(5f);
         Assert.Equal(stageName.pond2, Play.get<StageManager>().getCurrStageName());
-        noErrors();
+        Play.noErrors();
     }
 }

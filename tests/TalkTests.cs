@@ -13,10 +13,6 @@ public class TalkTests
         return e;
     }
 
-    // what the game's own scripts threw (the stages whose inspector fields this test leaves empty aside)
-    static void noErrors() =>
-        Assert.Empty(PlayerLoop.exceptions.Where(e => !typeof(stageEditor).IsAssignableFrom(e.TargetSite?.DeclaringType)));
-
     static string anim(string name) => Play.find(name).GetComponent<Animator>().state;
 
     // clicks the object and keys through what comes, as a player reads it: each line, and each [image]
@@ -80,7 +76,7 @@ public class TalkTests
         Assert.Equal("active", Play.state());
         Assert.Equal("cloudGod_idle", anim("cloud"));
         Assert.Equal("Hoyeon_idle", anim("Hoyeon"));
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -109,7 +105,7 @@ public class TalkTests
         Assert.Subset(lines.ToHashSet(), shown);
         Assert.True(shown.Count > 1);
         Assert.Equal("carp_idle", anim("carp"));
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -133,7 +129,7 @@ public class TalkTests
         Assert.Null(talk("rabbit").FirstOrDefault());
         Assert.Equal("active", Play.state());
         Assert.Equal("rabbit_idle", anim("rabbit"));
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -161,7 +157,7 @@ public class TalkTests
         Assert.Equal("Cheonchu: The way to the darkness is open. Be brave.", talk("cheonchu").First());
         Assert.Equal("Cheonchu: The way to the darkness is open. Be brave.", talk("cheonchu").First());
         Assert.Equal("cheonchu_idle", anim("cheonchu"));
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -185,7 +181,7 @@ public class TalkTests
         Assert.Null(Play.find("imageUI"));
         Assert.Equal(1f / 2f, Play.get<EffectManager>().bgmSource.volume, 2);
         Assert.Equal("active", Play.state());
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -207,7 +203,7 @@ public class TalkTests
         Assert.True(cloud.activeSelf);
         Assert.True(Play.find("sock").GetComponent<AudioSource>().isPlaying);
         Assert.Equal("DrSock_idle", anim("sock"));
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -230,7 +226,7 @@ public class TalkTests
         PlayerLoop.run(1f);
         Assert.Equal("active", Play.state());
         Assert.Equal("Hoyeon_idle", anim("Hoyeon"));
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -263,7 +259,7 @@ public class TalkTests
         Assert.Equal(stageName.town1, Play.get<StageManager>().getCurrStageName());
         Assert.Equal("active", Play.state());
         Assert.Null(Play.find("rabbit"));
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -291,7 +287,7 @@ public class TalkTests
         PlayerLoop.run(8f);
         Assert.Equal(stageName.forest4, Play.get<StageManager>().getCurrStageName());
         Assert.Equal("active", Play.state());
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -320,7 +316,7 @@ public class TalkTests
         PlayerLoop.run(12f);
         Assert.Equal(stageName.forest7, Play.get<StageManager>().getCurrStageName());
         Assert.Equal("active", Play.state());
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -339,7 +335,7 @@ public class TalkTests
         Assert.Equal(sceneName.forest, Play.get<SceneControlManager>().currSceneName);
         Assert.Equal(stageName.forest11, Play.get<StageManager>().getCurrStageName());
         Assert.Equal("active", Play.state());
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -370,7 +366,7 @@ public class TalkTests
         Assert.Equal(stageName.heaven3, Play.get<StageManager>().getCurrStageName());
         Assert.Equal(20, Play.get<EffectManager>().currBgm);
         Assert.Equal("Hoyeon_blossom_stand", anim("Hoyeon"));
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -387,7 +383,7 @@ public class TalkTests
         Assert.Equal(stageName.town2_gallery, Play.get<StageManager>().getCurrStageName());
         Assert.Contains(": A faded map of the town. A gallery door is drawn on it.", lines);
         Assert.Equal("active", Play.state());
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -398,7 +394,7 @@ public class TalkTests
         PlayerLoop.run(4f);
         Assert.Equal(stageName.darkness6, Play.get<StageManager>().getCurrStageName());
         Assert.Equal("active", Play.state());
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -417,14 +413,14 @@ public class TalkTests
             talk.choiceUIObj = Play.choicePrefab("yes", "no");
             talk.cutsceneObj = Play.cutscenePrefab(6f);
         }, "opening", "rabbitActivate");
-        noErrors();
+        Play.noErrors();
         Assert.Equal("Rabbit: Shall I take you back to the forest? (Yes / No)", untilChoice("rabbit"));
         Play.click("yes");
         PlayerLoop.run(20f);
         Assert.Equal(sceneName.forest, Play.get<SceneControlManager>().currSceneName);
         Assert.Equal(stageName.forest5, Play.get<StageManager>().getCurrStageName());
         Assert.Equal("active", Play.state());
-        noErrors();
+        Play.noErrors();
     }
 
     [Fact]
@@ -436,6 +432,6 @@ public class TalkTests
         Assert.True(Play.trigger("getPeach"));
         Assert.Null(Play.find("peach").GetComponent<SpriteRenderer>());
         Assert.Equal("active", Play.state());
-        noErrors();
+        Play.noErrors();
     }
 }
