@@ -1,22 +1,32 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class EventManager : MonoBehaviour
 {
     public eventSheet data;
 
+    private Dictionary<int, EventData> events;
+
     public EventData getEvent(int id)
     {
+        EventData tmp;
+        events.TryGetValue(id, out tmp);
+
+        return tmp;
+    }
+
+    public void importEvents()
+    {
+        events = new Dictionary<int, EventData>();
         foreach (EventData i in data.dataArray)
         {
-            if (i.id == id)
-                return i;
+            events[i.id] = i;
         }
-
-        return null;
     }
 
     public void initiateEventManager()
     {
+        importEvents();
     }
 }
 
