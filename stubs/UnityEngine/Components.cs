@@ -36,7 +36,6 @@ namespace UnityEngine
     public class SpriteRenderer : Behaviour
     {
         public Color color = Color.white;
-        public Sprite sprite;
         public bool flipX, flipY;
     }
 

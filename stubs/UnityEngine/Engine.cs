@@ -23,7 +23,7 @@ namespace UnityEngine
         internal static void reset() { now = 0; frames = 0; }
     }
 
-    public enum KeyCode { None, Space, Return, Escape, Mouse0, A, Z }
+    public enum KeyCode { None, Space, Mouse0 }
 
     public static class Input
     {
@@ -31,7 +31,6 @@ namespace UnityEngine
         public static bool anyKeyDown => down.Count > 0;
         public static bool anyKey => down.Count > 0;
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
-        public static bool GetMouseButtonDown(int button) => button == 0 && down.Contains(KeyCode.Mouse0);
 
         // a key is down on the frame it is pressed and released after it
         internal static void press(KeyCode key) => down.Add(key);
@@ -55,7 +54,6 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) : this(x, y, 0f) { }
         public static Vector3 zero => new Vector3(0f, 0f, 0f);
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
@@ -69,7 +67,6 @@ namespace UnityEngine
         public Color(float r, float g, float b, float a = 1f) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public static Color white => new Color(1f, 1f, 1f, 1f);
         public static Color black => new Color(0f, 0f, 0f, 1f);
-        public static Color clear => new Color(0f, 0f, 0f, 0f);
     }
 
     public static class Mathf
@@ -100,8 +97,6 @@ namespace UnityEngine
     }
 
     public class Texture2D : Object { }
-
-    public class Sprite : Object { }
 
     public enum CursorMode { Auto, ForceSoftware }
 

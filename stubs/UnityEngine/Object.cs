@@ -171,7 +171,6 @@ namespace UnityEngine
         }
 
         public void Translate(float x, float y, float z) => position += new Vector3(x, y, z);
-        public void Translate(Vector3 v) => position += v;
 
         public void SetParent(Transform newParent)
         {
@@ -223,28 +222,9 @@ namespace UnityEngine
         }
 
         public void StopCoroutine(Coroutine routine) => routine?.stop();
-
-        public void StopAllCoroutines()
-        {
-            foreach (Coroutine c in PlayerLoop.coroutines.Where(c => c.owner == this).ToList()) c.stop();
-        }
-
-        public void Invoke(string methodName, float time) =>
-            StartCoroutine(invokeLater(methodName, time));
-
-        private IEnumerator invokeLater(string methodName, float time)
-        {
-            yield return new WaitForSeconds(time);
-            PlayerLoop.send(this, methodName);
-        }
-
-        public static void print(object message) => Debug.Log(message);
     }
 
-    public class ScriptableObject : Object
-    {
-        public static T CreateInstance<T>() where T : ScriptableObject, new() => new T();
-    }
+    public class ScriptableObject : Object { }
 
     public class YieldInstruction { }
 

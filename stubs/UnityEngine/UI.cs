@@ -30,7 +30,6 @@ namespace UnityEngine.UI
     public class Image : Behaviour
     {
         public Color color = Color.white;
-        public Sprite sprite;
     }
 }
 
@@ -50,12 +49,9 @@ namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
-        public static string activeScene;
-
         // the scene loads at the end of the frame, through the loader the host registered
         public static void LoadScene(string sceneName)
         {
-            activeScene = sceneName;
             PlayerLoop.sceneToLoad = sceneName;
         }
     }
