@@ -353,6 +353,7 @@ public class PuzzleTests
         peach peach = peachObj.AddComponent<peach>();
         peach.peachGroundObj = thing(s, "peachGround", "event");
         add<getPeachEvent>(peach.peachGroundObj);
+        peach.peachGroundObj.SetActive(false);
         stage6_forest3 forest3 = Play.stage<stage6_forest3>(s);
         forest3.peachGroundObj = peach.peachGroundObj;
         forest3.duckObj = duckObj;

@@ -415,4 +415,37 @@ public class StageTests
         Assert.Equal(stageName.pond2, Play.get<StageManager>().getCurrStageName());
         Play.noErrors();
     }
+
+    [Fact]
+    public void aSaveLoadedFromTheTownComesWithoutTheBackButton()
+    {
+        Play.startAt(sceneName.pond, stageName.pond2, null, "opening");
+        Play.get<SaveLoadManager>().saveGame(1);
+        Play.get<SceneControlManager>().changeScene(sceneName.town, stageName.town4);
+        PlayerLoop.run(8f);
+        Assert.NotNull(Play.find("back"));
+        reload(1);
+        Assert.Equal(stageName.pond2, Play.get<StageManager>().getCurrStageName());
+        Assert.Null(Play.find("back"));
+        Play.noErrors();
+    }
+
+    [Fact]
+    public void aSaveFromBeforeTheLanternWasLitLoadsItOff()
+    {
+        Play.startAt(sceneName.pond, stageName.pond3, () =>
+        {
+            Lantern lantern = thing<Lantern>(stageName.pond3, "lantern");
+            Play.stage<stage3_pond3>(stageName.pond3).lantern = lantern;
+            Play.eventObject<lanternActivationEvent>(stageName.pond3, "lotus").lantern = lantern;
+        }, "opening", "getDeadFlower");
+        Play.get<SaveLoadManager>().saveGame(1);
+        Play.click("lotus");
+        Play.talkThrough();
+        Assert.Equal("lantern_on", Play.find("lantern").GetComponent<Animator>().state);
+        reload(1);
+        Assert.False(Play.trigger("lanternActivate"));
+        Assert.Equal("lantern_off", Play.find("lantern").GetComponent<Animator>().state);
+        Play.noErrors();
+    }
 }

@@ -173,6 +173,7 @@ public class GameManager : MonoBehaviour
     {
         triggerManager.setTriggerData(data.triggers);
         sceneControlManager.setCurrScene(data.currScene);
+        uiManager.setBackActive(false);
         yield return StartCoroutine(stageManager.loadStageCoroutine(data.currScene, data.currStage));
     }
 

@@ -8,7 +8,7 @@ public class Lantern : MonoBehaviour
     public GameManager gameManager;
     private SceneControlManager sceneManager;
     private EffectManager effectManager;
-    private static bool _isActivated = false;
+    private bool _isActivated = false;
 
     // Start is called before the first frame update
     private void Start()

@@ -36,6 +36,7 @@ public class EventEditor : MonoBehaviour
     public void setEventId(int id)
     {
         eventId = id;
+        if (eventManager != null) loadEventData();
     }
 
     public virtual IEnumerator startEvent()
