@@ -249,16 +249,23 @@ public class StageTests
         Play.noErrors();
     }
 
+    // pond3's lantern and the lotus that lights it
+    static Lantern lanternAndLotus()
+    {
+        Lantern lantern = thing<Lantern>(stageName.pond3, "lantern");
+        Play.stage<stage3_pond3>(stageName.pond3).lantern = lantern;
+        Play.eventObject<lanternActivationEvent>(stageName.pond3, "lotus").lantern = lantern;
+        return lantern;
+    }
+
     [Fact]
     public void lanternAndLineChangeSceneOnlyOnceTheyAreOn()
     {
         Play.startAt(sceneName.pond, stageName.pond3, () =>
         {
-            Lantern lantern = thing<Lantern>(stageName.pond3, "lantern");
+            Lantern lantern = lanternAndLotus();
             lantern.nextScene = sceneName.forest;
             lantern.nextStage = stageName.forest1;
-            Play.stage<stage3_pond3>(stageName.pond3).lantern = lantern;
-            Play.eventObject<lanternActivationEvent>(stageName.pond3, "lotus").lantern = lantern;
         }, "opening", "getDeadFlower");
         Play.click("lantern");
         PlayerLoop.run(8f);
@@ -433,12 +440,7 @@ public class StageTests
     [Fact]
     public void aSaveFromBeforeTheLanternWasLitLoadsItOff()
     {
-        Play.startAt(sceneName.pond, stageName.pond3, () =>
-        {
-            Lantern lantern = thing<Lantern>(stageName.pond3, "lantern");
-            Play.stage<stage3_pond3>(stageName.pond3).lantern = lantern;
-            Play.eventObject<lanternActivationEvent>(stageName.pond3, "lotus").lantern = lantern;
-        }, "opening", "getDeadFlower");
+        Play.startAt(sceneName.pond, stageName.pond3, () => lanternAndLotus(), "opening", "getDeadFlower");
         Play.get<SaveLoadManager>().saveGame(1);
         Play.click("lotus");
         Play.talkThrough();
