@@ -42,7 +42,9 @@ public static class Program
                     PlayerLoop.pressKey();
                     break;
                 case "wait":
-                    PlayerLoop.run(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
+                    if (!float.TryParse(arg, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float seconds))
+                        goto default;
+                    PlayerLoop.run(seconds);
                     break;
                 case "quit":
                     PlayerLoop.quit = true;

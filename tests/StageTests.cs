@@ -249,6 +249,21 @@ public class StageTests
         Play.noErrors();
     }
 
+    [Fact]
+    public void aSceneChangeAskedDuringADialogueIsRefused()
+    {
+        Play.startAt(sceneName.forest, stageName.forest2town, null, "opening");
+        GameManager game = Play.get<GameManager>();
+        game.setGameInEvent();
+        game.setGameInDialogue();
+        Play.get<SceneControlManager>().changeScene(sceneName.town, stageName.town1);
+        PlayerLoop.run(8f);
+        Assert.Equal(sceneName.forest, Play.get<SceneControlManager>().currSceneName);
+        Assert.Equal(stageName.forest2town, Play.get<StageManager>().getCurrStageName());
+        Assert.Equal("inDialogue", Play.state());
+        Play.noErrors();
+    }
+
     // pond3's lantern and the lotus that lights it
     static Lantern lanternAndLotus()
     {

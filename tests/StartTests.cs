@@ -18,6 +18,21 @@ public class StartTests
     }
 
     [Fact]
+    public void typedCommandsPlayAndAWaitWithoutSecondsShowsTheCommands()
+    {
+        Play.boot();
+        TextWriter console = System.Console.Out;
+        StringWriter output = new StringWriter();
+        System.Console.SetOut(output);
+        System.Console.SetIn(new StringReader("click start\nwait\nwait soon\nwait 27\nquit\n"));
+        try { Program.Main(new string[0]); }
+        finally { System.Console.SetOut(console); }
+        Assert.Contains("commands: click NAME", output.ToString());
+        Assert.Contains("scene pond, stage pond1", output.ToString());
+        Assert.EndsWith("bye", output.ToString().Trim());
+    }
+
+    [Fact]
     public void newGamePlaysTheOpeningThenPlayBeginsAtPond1()
     {
         Play.boot();

@@ -244,6 +244,7 @@ public class TalkTests
             talk.cutsceneObj2 = Play.cutscenePrefab(6f);
         }, "opening", "firstTalkRabbit", "rabbitActivate");
         Assert.Equal("Rabbit: Shall I take you to the town? (Yes / No)", untilChoice("rabbit"));
+        Assert.Same(Play.find("choice(Clone)"), talk.choiceUI.gameObject);
         Play.click("no");
         PlayerLoop.run(1f);
         Assert.Null(Play.find("choice(Clone)"));

@@ -27,7 +27,10 @@ public class GameManager : MonoBehaviour
     void Start()
     {
         if(GameObject.FindGameObjectsWithTag("gameManager").Length > 1)
+        {
             Destroy(gameObject);
+            return;
+        }
 
         //오브젝트 파괴 제한
         DontDestroyOnLoad(this);

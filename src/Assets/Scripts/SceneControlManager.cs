@@ -28,7 +28,7 @@ public class SceneControlManager : MonoBehaviour
     IEnumerator changeSceneCoroutine(sceneName nextSceneName, stageName nextStageName)
     {
         if(!gameManager.setGameInSystem())
-            yield return null;
+            yield break;
 
         gameManager.setGameInSystem();
         effectManager.stopBgmFadeOut();

@@ -7,7 +7,7 @@ public class Hoyeon : MonoBehaviour
     public AudioSource magic;
     EffectManager effectManager;
     // Start is called before the first frame update
-    void Start()
+    protected virtual void Start()
     {
         anim = GetComponent<Animator>();
         effectManager = GameObject.FindGameObjectWithTag("gameManager").GetComponent<EffectManager>();

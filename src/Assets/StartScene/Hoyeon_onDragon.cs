@@ -13,8 +13,9 @@ public class Hoyeon_onDragon : Hoyeon
     DragonMotion dragonMotion;
 
     // Start is called before the first frame update
-    void Start()
+    protected override void Start()
     {
+        base.Start();
         dragon_anim = GetComponent<Animator>();
         timer = 2f;
     }

@@ -52,7 +52,7 @@ public static class Utilities
 
     public static IEnumerator WaitForAnyKeyDown()
     {
-        while (!Input.anyKey)
+        while (!Input.anyKeyDown)
             yield return null;
     }
 

@@ -10,11 +10,11 @@ public abstract class objectEditor : MonoBehaviour
 
     public void destroyObj()
     {
-        Destroy(this);
+        Destroy(gameObject);
     }
 
     public void destroyObj(float destroyTime)
     {
-        Destroy(this, destroyTime);
+        Destroy(gameObject, destroyTime);
     }
 }

@@ -60,6 +60,7 @@ public class fadeOut : MonoBehaviour
     IEnumerator stayFaded()
     {
         yield return new WaitForSeconds(fadeTime);
-        Destroy(gameObject);
+        if (!_stayFaded)
+            Destroy(gameObject);
     }
 }

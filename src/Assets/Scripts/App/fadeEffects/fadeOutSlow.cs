@@ -60,6 +60,7 @@ public class fadeOutSlow : MonoBehaviour
     IEnumerator stayFaded()
     {
         yield return new WaitForSeconds(fadeTime);
-        Destroy(gameObject);
+        if (!_stayFaded)
+            Destroy(gameObject);
     }
 }

@@ -137,8 +137,8 @@ public class EventEditor : MonoBehaviour
 
     public void loadChoiceUI()
     {
-        Instantiate(choiceUIObj);
-        choiceUI = choiceUIObj.GetComponent<ChoiceUI>();
+        GameObject choiceObj = Instantiate(choiceUIObj);
+        choiceUI = choiceObj.GetComponent<ChoiceUI>();
     }
 
     public void loadHoyeon()
