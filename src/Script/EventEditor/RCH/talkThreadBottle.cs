@@ -8,8 +8,8 @@ using UnityEngine;
 public class talkThreadBottle : EventEditor
 {
     private enum choiceBottle { yes, no, none };
-    private StageManager StageManager;
-    private SceneControlManager SceneManager;
+    private StageManager stageManager;
+    private SceneControlManager sceneManager;
     private choiceBottle choice = choiceBottle.none;
 
     void Start()
@@ -58,7 +58,7 @@ public class talkThreadBottle : EventEditor
         fadeScreen.fadeOut(2f);
         yield return new WaitForSeconds(0.8f);
         hoyeonController.Idle();
-        SceneManager.changeScene(sceneName.forest, stageName.forest11);
+        sceneManager.changeScene(sceneName.forest, stageName.forest11);
         yield return new WaitForSeconds(1.4f);
         fadeScreen.fadeIn();
     }
@@ -77,7 +77,7 @@ public class talkThreadBottle : EventEditor
     void initiateEvent()
     {
         loadFadeScreen();
-        StageManager = GM.GetComponent<StageManager>();
-        SceneManager = GM.GetComponent<SceneControlManager>();
+        stageManager = GM.GetComponent<StageManager>();
+        sceneManager = GM.GetComponent<SceneControlManager>();
     }
 }

@@ -9,7 +9,7 @@ public class SimpleDialogueEventEditor : EventEditor {
 	public override IEnumerator eventCoroutine()
 	{
 		hoyeonController.Stand();
-		if(hasRandomDialogue()){
+		if(hasNoRandomDialogue()){
 			yield return StartCoroutine(SimpleDialogueCoroutine());
 		} else {
 			yield return StartCoroutine(RandomDialogueCoroutine());
@@ -26,7 +26,7 @@ public class SimpleDialogueEventEditor : EventEditor {
 		yield return StartCoroutine(dialogueManager.showDialogueStackCoroutine(getRandomDialogueId()));
 	}
 
-	private bool hasRandomDialogue(){
+	private bool hasNoRandomDialogue(){
 		return eventData.randomDialogueId.Length <= 0;
 	}
 

@@ -47,7 +47,7 @@ public class stage29_dark4 : stageEditor {
     }
 
     public void checkBudahFlower(){
-		DoubleBudah twofold = budahOff.GetComponent<DoubleBudah>();
+		DoubleBudah budah = budahOff.GetComponent<DoubleBudah>();
 		int num = 0;
 		if (triggerManager.getTriggerData("getLotus1").flag){
 			num++;
@@ -62,6 +62,6 @@ public class stage29_dark4 : stageEditor {
 			num++;
 		}
 
-		twofold.setBudahFlower(num); 
+		budah.setBudahFlower(num); 
 	}
 }
