@@ -198,7 +198,7 @@ public class GameManager : MonoBehaviour
     {
         loadManagers();
         initiateManagers();
-        gameState = GameManager.GameState.inSystem;
+        gameState = GameState.inSystem;
 
         SystemData data = saveLoadManager.loadSystemData();
         if (data != null)

@@ -3,7 +3,6 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Collections.Generic;
 using UnityEngine;
-using Object = System.Object;
 
 [Serializable]
 public class SaveData
@@ -63,16 +62,12 @@ public class SaveLoadManager : MonoBehaviour
         stageName currStage = stageManager.getCurrStageName();
         List<TriggerData> triggers = triggerManager.getTriggerList();
 
-        SaveData data = new SaveData(currScene, currStage, triggers);
-
-        return data;
+        return new SaveData(currScene, currStage, triggers);
     }
 
     public void saveGame(int saveNo)
     {
         string savePath = Application.persistentDataPath + "/save" + saveNo.ToString() + ".hyd";
-
-        DateTime now = System.DateTime.Now;
 
         BinaryFormatter bf = new BinaryFormatter();
         FileStream file = File.Create(savePath);

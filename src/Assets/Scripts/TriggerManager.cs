@@ -11,15 +11,12 @@ public class TriggerManager : MonoBehaviour
 
     public bool checkCondition(ConditionData cond)
     {
-        TriggerData tmp = getTriggerData(cond.triggerId);
-
-        return tmp.flag == cond.flag;
+        return getTriggerData(cond.triggerId).flag == cond.flag;
     }
 
     public void setCondition(ConditionData cond)
     {
-        TriggerData tmp = getTriggerData(cond.triggerId);
-        tmp.flag = cond.flag;
+        getTriggerData(cond.triggerId).flag = cond.flag;
     }
 
     public TriggerData getTriggerData(int id)

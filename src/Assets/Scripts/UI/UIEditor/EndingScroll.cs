@@ -41,7 +41,7 @@ public class EndingScroll : MonoBehaviour
     {
         if (active == scrollActive.Off) return;
 
-        if (tf.localPosition.y >= 1700)
+        if (tf.localPosition.y >= endPos.y)
         {
             resetScroll();
         }

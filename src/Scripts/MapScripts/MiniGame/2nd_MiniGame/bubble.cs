@@ -21,8 +21,7 @@ public class bubble : objectEditor
 
     void checkBubbleOn()
     {
-        TriggerData trigger = triggerManager.getTriggerData("fishDead");
-        if (trigger.flag == true)
+        if (triggerManager.getTriggerData("fishDead").flag)
         {
             setBubbleOff();
             

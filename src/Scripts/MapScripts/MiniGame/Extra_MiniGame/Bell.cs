@@ -21,8 +21,7 @@ public class Bell : MonoBehaviour
 
     public void OnMouseDown()
     {
-        TriggerData trigger = triggerManager.getTriggerData("bellRing");
-        if (!trigger.flag)
+        if (!triggerManager.getTriggerData("bellRing").flag)
             return;
 
         StartCoroutine(bellRingCoroutine());

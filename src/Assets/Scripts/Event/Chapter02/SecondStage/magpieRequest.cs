@@ -43,7 +43,7 @@ public class magpieRequest : EventEditor {
 		StartCoroutine(effectManager.changeBgmCoroutine(9));
 		fadeScreen.fadeOut(2.0f);
 		yield return new WaitForSeconds(1.0f);
-		GetComponent<MagpieParent>().setInBell();
+		parent.setInBell();
 		parent.Idle();
 		hoyeonController.Idle();
 		parent.setInvisible();

@@ -11,8 +11,7 @@ public class stage9_forest6 : stageEditor {
 		yield return new WaitForSeconds(0.1f);
 		setBgm(7);
 		
-		TriggerData data = triggerManager.getTriggerData("getBell");
-		if (data.flag){
+		if (triggerManager.getTriggerData("getBell").flag){
 			cloudObj.SetActive(true);
 		}
 		yield return StartCoroutine(base.StartStageCoroutine());
