@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// The puzzles of issue 7, each built in its stage as the scene holds it, then clicked and answered as a player would.
+// The puzzles, each built in its stage as the scene holds it, then clicked and answered as a player would.
 public class PuzzleTests
 {
     // an object of a stage with its collider, animator and sprite
