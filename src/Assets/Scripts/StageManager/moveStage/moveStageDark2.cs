@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class moveStageDark2 : moveStage{
 
-    public moveStageDark2() { }
-
     public void Start() {
 
         loadManagers();

@@ -3,7 +3,6 @@ using UnityEngine;
 public class moveStageDark5 : moveStage{
 
     TriggerManager triggerManager;
-    public moveStageDark5() { }
 
     public void Start() {
 

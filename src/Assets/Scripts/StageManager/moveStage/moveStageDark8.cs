@@ -4,8 +4,6 @@ public class moveStageDark8 : moveStage{
 
     TriggerManager triggerManager;
 
-    public moveStageDark8() { }
-
     public void Start() {
 
         loadManagers();

@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class moveStageForest10 : moveStage{
 
-    public moveStageForest10() { }
-
     public void Start() {
 
         loadManagers();

@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class moveStageForest2 : moveStage{
 
-    public moveStageForest2() { }
-
     public void Start() {
 
         loadManagers();

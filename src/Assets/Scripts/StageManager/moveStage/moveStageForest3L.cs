@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class moveStageForest3L : moveStage{
 
-    public moveStageForest3L() { }
-
     public void Start() {
 
         loadManagers();

@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class moveStageForest3R : moveStage{
 
-    public moveStageForest3R() { }
-
     public void Start() {
 
         loadManagers();

@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class moveStageHeaven1 : moveStage{
 
-    public moveStageHeaven1() { }
-
     public void Start() {
 
         loadManagers();
